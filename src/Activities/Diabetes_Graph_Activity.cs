@@ -1,0 +1,263 @@
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+using Calnevel.Controller;
+using Calnevel.Enums;
+using Calnevel.Helpers;
+using Calnevel.Model;
+using OxyPlot.Series;
+using OxyPlot.XamarinAndroid;
+using Android.Support.V4.App;
+
+namespace Calnevel.Activities
+{
+    [Activity(Label = "@string/chart_title")]
+    public class Diabetes_Graph_Activity : FragmentActivity
+    {
+        private Button _btn7Day;
+        private Button _btn14Day;
+        private Button _btn30Day;
+        /// <summary>
+        /// The controller and every field below are static, so they are shared across all instances
+        /// of this activity and are what the background task reads and writes; a new instance
+        /// inherits the previous range and chart type.
+        /// </summary>
+        private static readonly ThongTinNguoiDungNangCaoController ControllerThongTinNguoiDungNangCao = new ThongTinNguoiDungNangCaoController();
+        private static ListView _lvDetails;
+        private static PlotView _plotViewChart;
+        private static List<ThongTinNguoiDungNangCaoModel> _listModel = new List<ThongTinNguoiDungNangCaoModel>();
+        private static NguoiDungModel _currentNguoiDung;
+        /// <summary>
+        /// Defaults to the 7-day range; the range buttons overwrite it and it is reused when the
+        /// chart type changes from the menu.
+        /// </summary>
+        private static int _intervalDay = Constant.CHART_INTERVAL_7_DAY;
+        /// <summary>
+        /// Chart type passed to the query: one of the Constant chart types, or -1 for the combined
+        /// blood sugar, insulin and carbohydrate chart.
+        /// </summary>
+        private static int _idChiSo = 8;
+        private static ProgressDialog progressDialog;
+
+        /// <summary>
+        /// Loads blood sugar for the current range on start, while _idChiSo keeps its current
+        /// value, so the data and the chosen chart config can differ after the user has picked
+        /// another type.
+        /// </summary>
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            SetContentView(Resource.Layout.diabetes_graph);
+            
+            //Gọi phương thức khởi tạo section liên quan đến chart
+            InitControls();
+            //Lấy thông tin người dùng đang đăng nhập
+            _currentNguoiDung = CurrentAccount.GetCurrentNguoiDung();
+            //Hiển thị dialog chờ phản hồi từ server
+            showDialogForWaiting(this);
+            //Thực thi Query data
+            var task = new WaitingFromServer().Execute(this, _intervalDay, Constant.CHART_TYPE_BLOOD_SUGAR);
+
+
+        }
+
+        public override bool OnCreateOptionsMenu(IMenu menu)
+        {
+            MenuInflater.Inflate(Resource.Menu.chart_option_menu, menu);
+            return base.OnCreateOptionsMenu(menu);
+        }
+
+        /// <summary>
+        /// Each chart-type item stores the type and then reloads with the current range; Home
+        /// finishes the activity but still falls through to the reload below the switch.
+        /// </summary>
+        public override bool OnOptionsItemSelected(IMenuItem item)
+        {
+            switch (item.ItemId)
+            {
+                case Android.Resource.Id.Home:
+                    this.Finish();
+                    break;
+                case Resource.Id.mnuChartBS:
+                    _idChiSo = Constant.CHART_TYPE_BLOOD_SUGAR;
+                    break;
+                case Resource.Id.mnuChartIN:
+                    _idChiSo = Constant.CHART_TYPE_INSULIN;
+                    break;
+                case Resource.Id.mnuChartCH:
+                    _idChiSo = Constant.CHART_TYPE_CARBOHYDRATES;
+                    break;
+                case Resource.Id.mnuChartGR:
+                    // -1 selects the combined query over all three reading types and the general
+                    // chart config.
+                    _idChiSo = -1;
+                    break;
+                default:
+                    return base.OnOptionsItemSelected(item);
+            }
+            //Hiển thị dialog chờ phản hồi từ server
+            showDialogForWaiting(this);
+            //Thực thi Query data
+            var task = new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
+
+            return true;
+        }
+
+        private void InitControls()
+        {
+            _plotViewChart = FindViewById<PlotView>(Resource.Id.plotViewChart);
+
+            _btn7Day = FindViewById<Button>(Resource.Id.btnQ7ngay);
+            _btn14Day = FindViewById<Button>(Resource.Id.btnQ14ngay);
+            _btn30Day = FindViewById<Button>(Resource.Id.btnQ30ngay);
+
+            _lvDetails = FindViewById<ListView>(Resource.Id.lvDetails);
+
+            InitEvent();
+        }
+
+        private void InitEvent()
+        {
+            _btn7Day.Click += btn7Day_Click;
+            _btn14Day.Click += btn14Day_Click;
+            _btn30Day.Click += btn30Day_Click;
+        }
+
+        /// <summary>
+        /// Creates a new non-cancelable spinner and keeps it in the static field, so only the most
+        /// recent dialog can be dismissed through it.
+        /// </summary>
+        public void showDialogForWaiting(Activity context)
+        {
+            progressDialog = new ProgressDialog(context);
+            progressDialog.Indeterminate = true;
+            progressDialog.SetProgressStyle(ProgressDialogStyle.Spinner);
+            progressDialog.SetMessage(GetString(Resource.String.plase_wait));
+            progressDialog.SetCancelable(false);
+            progressDialog.Show();
+        }
+
+        /// <summary>
+        /// Dismisses only the dialog last stored by showDialogForWaiting.
+        /// </summary>
+        public static void dismissDialog()
+        {
+            progressDialog.Dismiss();
+        }
+
+        private enum IdDialog
+        {
+            ProcessGetDataFor7Day = 1,
+            ProcessGetDataFor14Day = 2,
+            ProcessGetDataFor30Day = 3
+        }
+
+        /// <summary>
+        /// The three range buttons differ only in the interval they store before reloading with the
+        /// current chart type.
+        /// </summary>
+        private void btn30Day_Click(object sender, EventArgs e)
+        {
+            _intervalDay = Constant.CHART_INTERVAL_30_DAY;
+            //Hiển thị dialog chờ phản hồi từ server
+            showDialogForWaiting(this);
+            //Thực thi Query data
+            var task = new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
+        }
+
+        private void btn14Day_Click(object sender, EventArgs e)
+        {
+            _intervalDay = Constant.CHART_INTERVAL_14_DAY;
+            //Hiển thị dialog chờ phản hồi từ server
+            showDialogForWaiting(this);
+            //Thực thi Query data
+            var task = new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
+        }
+
+        private void btn7Day_Click(object sender, EventArgs e)
+        {
+            _intervalDay = Constant.CHART_INTERVAL_7_DAY;
+            //Hiển thị dialog chờ phản hồi từ server
+            showDialogForWaiting(this);
+            //Thực thi Query data
+            var task = new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
+        }
+        #region Query Data Task
+        /// <summary>
+        /// Parameters, in order: the activity, the interval in days and the chart type. The query
+        /// runs off the UI thread and the results are applied on it.
+        /// </summary>
+        private class WaitingFromServer : AsyncTask
+        {
+            private Activity _context;
+          
+            protected override Java.Lang.Object DoInBackground(params Java.Lang.Object[] @params)
+            {
+                _context = (Activity)@params[0];
+                var intervalDay = (int)@params[1];              
+                var idChiSo = (int)@params[2];
+             
+                // -1 asks for all three reading types at once.
+                if (idChiSo == -1)
+                {
+                    _listModel = ControllerThongTinNguoiDungNangCao.GetByIntervalAndAnyIndex(_currentNguoiDung.ID, intervalDay,
+                        Constant.CHART_TYPE_BLOOD_SUGAR, Constant.CHART_TYPE_INSULIN, Constant.CHART_TYPE_CARBOHYDRATES);
+                  
+                }
+                else
+                {
+                    _listModel = ControllerThongTinNguoiDungNangCao.GetByIntervalAndIndex(_currentNguoiDung.ID, intervalDay, idChiSo);
+                  
+                    
+                }
+                return true;
+            }
+
+            protected override void OnPostExecute(Java.Lang.Object result)
+            {
+                progressDialog.Dismiss();
+                // On an empty result only the empty view is set, so the chart and list keep
+                // whatever the previous load put there.
+                if (_listModel.Count == 0)
+                {
+                    var empty = _context.FindViewById(Resource.Id.txtEmpty);
+                    _lvDetails.EmptyView = empty;
+                }
+                else
+                {
+
+                    // Builds the chart from the static _intervalDay and _idChiSo rather than the
+                    // values passed to this task; a chart type outside the four cases leaves the
+                    // current plot model unchanged.
+                    var chart = new DiabetesChart(_listModel, _intervalDay);
+                    switch (_idChiSo)
+                    {
+                        case Constant.CHART_TYPE_BLOOD_SUGAR:
+                            _plotViewChart.Model = chart.ConfigGlucose();
+                            break;
+                        case Constant.CHART_TYPE_INSULIN:
+                            _plotViewChart.Model = chart.ConfigInsulin();
+                            break;
+                        case Constant.CHART_TYPE_CARBOHYDRATES:
+                            _plotViewChart.Model = chart.ConfigCarbohydrate();
+                            break;
+                        case -1:
+                            _plotViewChart.Model = chart.ConfigGeneral();
+                            break;
+                    }
+
+                    var adapter = new Diabetes_Graph_Custom_ListAdapter(_context, _listModel);
+
+                    _lvDetails.Adapter = adapter;
+                }
+            }
+        }
+        #endregion
+
+    }
+}

@@ -8,13 +8,10 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Calnevel.Activities;
-using Calnevel.Models;
 using Calnevel.SqliteControllers;
 using Java.Security;
 using Android.Net;
 using Android.Util;
-using restSharp.Models;
-using Calnevel.Net.Expression;
 namespace Calnevel
 {
     [Activity(Label = "Calnevel", MainLauncher = true, Icon = "@drawable/Icon",Theme="@android:style/Theme.Translucent.NoTitleBar")]
@@ -49,9 +46,9 @@ namespace Calnevel
         private void setDefaultLang()
         {
             sqlite_settingsController setting = new sqlite_settingsController();
-            // On first run there is no stored user, so the device's current language is applied
-            // instead of a saved one.
-            if (setting.isFirstTime())
+            // On first run, or when nobody is signed in, there is no stored user's language, so the
+            // device's current language is applied instead of a saved one.
+            if (setting.isFirstTime() || setting.GetIDLoggedIn() == 0)
             {
                 Java.Util.Locale locale = new Java.Util.Locale(Java.Util.Locale.Default.Language);
                 Java.Util.Locale.Default = locale;

@@ -22,7 +22,7 @@ namespace Calnevel
         Check máy sống trên Web hay localhost.
         Lưu ý: Phải đổi BaseUrl và BaseUrlLocal trong file AssemblyInfo.cs (Dependent Assemblies)
          */
-        public static string BaseUrl = "http://api.healthapp.example/";
+        public static string BaseUrl = Environment.GetEnvironmentVariable("API_BASE_URL") ?? "http://api.healthapp.example/";
         public static string BaseUrlLocal = "http://192.168.1.94/zinmedapi/";
 
         /// <summary>

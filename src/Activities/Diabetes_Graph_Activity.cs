@@ -45,9 +45,8 @@ namespace Calnevel.Activities
         private static ProgressDialog progressDialog;
 
         /// <summary>
-        /// Loads blood sugar for the current range on start, while _idChiSo keeps its current
-        /// value, so the data and the chosen chart config can differ after the user has picked
-        /// another type.
+        /// Loads the current chart type (_idChiSo) for the current range on start, so a reopened
+        /// chart draws the type that was last picked.
         /// </summary>
         protected override void OnCreate(Bundle bundle)
         {
@@ -61,7 +60,7 @@ namespace Calnevel.Activities
             //Hiển thị dialog chờ phản hồi từ server
             showDialogForWaiting(this);
             //Thực thi Query data
-            var task = new WaitingFromServer().Execute(this, _intervalDay, Constant.CHART_TYPE_BLOOD_SUGAR);
+            var task = new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
 
 
         }
@@ -74,7 +73,7 @@ namespace Calnevel.Activities
 
         /// <summary>
         /// Each chart-type item stores the type and then reloads with the current range; Home
-        /// finishes the activity but still falls through to the reload below the switch.
+        /// finishes the activity without a reload.
         /// </summary>
         public override bool OnOptionsItemSelected(IMenuItem item)
         {
@@ -82,7 +81,7 @@ namespace Calnevel.Activities
             {
                 case Android.Resource.Id.Home:
                     this.Finish();
-                    break;
+                    return true;
                 case Resource.Id.mnuChartBS:
                     _idChiSo = Constant.CHART_TYPE_BLOOD_SUGAR;
                     break;
@@ -221,12 +220,14 @@ namespace Calnevel.Activities
             protected override void OnPostExecute(Java.Lang.Object result)
             {
                 progressDialog.Dismiss();
-                // On an empty result only the empty view is set, so the chart and list keep
-                // whatever the previous load put there.
+                // On an empty result the previous load's chart and list are cleared and the empty
+                // view is set.
                 if (_listModel.Count == 0)
                 {
                     var empty = _context.FindViewById(Resource.Id.txtEmpty);
                     _lvDetails.EmptyView = empty;
+                    _plotViewChart.Model = null;
+                    _lvDetails.Adapter = null;
                 }
                 else
                 {

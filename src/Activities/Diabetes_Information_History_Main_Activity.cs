@@ -39,7 +39,7 @@ namespace Calnevel.Activities
         private static NguoiDungModel _currentNguoiDung;
 
         /// <summary>
-        /// Position of the long-pressed row, saved for the remove confirmation.
+        /// Position of the long-pressed row's group, saved for the remove confirmation.
         /// </summary>
         private int _groupIndex = -1;
         private static ProgressDialog progressDialog;
@@ -130,11 +130,11 @@ namespace Calnevel.Activities
 
         /// <summary>
         /// e.Position is the flat list position, which counts expanded child rows as well as group
-        /// rows.
+        /// rows, so it is turned into the position of its group.
         /// </summary>
         private void elvHistory_ItemLongClick(object sender, AdapterView.ItemLongClickEventArgs e)
         {
-            _groupIndex = e.Position;
+            _groupIndex = ExpandableListView.GetPackedPositionGroup(_elvHistory.GetExpandableListPosition(e.Position));
             ShowDialog((int)IdDialog.ConfirmRemoveGroup);
         }
 
@@ -176,15 +176,17 @@ namespace Calnevel.Activities
                     var intervalDay = (int) @params[2];
                     _listModel = Controller.GetByInterval(_currentNguoiDung.ID, intervalDay);
                 }
-                // Removal deletes the given readings but does not reload _listModel, so the list
-                // shown afterwards comes from the last load.
+                // Removal deletes the given readings and takes the deleted ones out of _listModel
+                // rather than reloading it.
                 if (loadDataType == Constant.REMOVE_A_GROUP)
                 {
                     var jsonList = (string)@params[2];
                     //Deserialize
                     var listForRemove =
                         JsonConvert.DeserializeObject<List<ThongTinNguoiDungNangCaoModel>>(jsonList);
-                    Controller.DeleteList(listForRemove);
+                    var removed = Controller.DeleteList(listForRemove);
+                    if (removed != null)
+                        _listModel.RemoveAll(m => removed.Any(r => r.ID == m.ID));
                 }
 
                 return true;
@@ -193,12 +195,13 @@ namespace Calnevel.Activities
             protected override void OnPostExecute(Java.Lang.Object result)
             {
                 progressDialog.Dismiss();
-                // When the result is empty, the previous adapter stays in place and only the empty
-                // view is set.
+                // When the result is empty, the previous load's list is cleared and the empty view
+                // is set.
                 if (_listModel.Count == 0)
                 {
                     var empty = _context.FindViewById(Resource.Id.txtEmpty);
                     _elvHistory.EmptyView = empty;
+                    _elvHistory.SetAdapter(null);
                 }
                 else
                 {

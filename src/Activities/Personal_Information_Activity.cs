@@ -15,6 +15,7 @@ using Calnevel.Activities;
 using Calnevel.Model;
 using Calnevel.Controller;
 using Calnevel.SqliteControllers;
+using Calnevel.Helpers;
 
 namespace Calnevel.Activities
 {
@@ -155,11 +156,11 @@ namespace Calnevel.Activities
                     {
                         if (strGender.Equals("Nam") || strGender.Equals("Male"))
                         {
-                            bmh = 66 + (double.Parse(userTarget.CAN_NANG) * 2.822) + (double.Parse(userTarget.CHIEU_CAO) * 32.258) - (age * 6.76);
+                            bmh = 66 + (double.Parse(userTarget.CAN_NANG) * 13.75) + (double.Parse(userTarget.CHIEU_CAO) * 5.003) - (age * 6.76);
                         }
                         else
                         {
-                            bmh = 655 + (double.Parse(userTarget.CAN_NANG) * 4.35) + (double.Parse(userTarget.CHIEU_CAO) * 11.938) - (age * 4.7);						  
+                            bmh = 655 + (double.Parse(userTarget.CAN_NANG) * 9.563) + (double.Parse(userTarget.CHIEU_CAO) * 1.850) - (age * 4.7);						  
                         }
 
                         userTarget.BMR = Math.Round(bmh, 2).ToString();
@@ -231,36 +232,7 @@ namespace Calnevel.Activities
                 //save sqlite in there
                 if(User != null)
                 {
-                    SqliteUsers User_local = new SqliteUsers();
-
-                    User_local.ID_NGUOI_DUNG = User.ID;
-                    User_local.TYPE_LOGGEDIN = "Login";
-                    User_local.ID_NHOM_NGUOI_DUNG = User.ID_NHOM_NGUOI_DUNG;
-                    User_local.TAI_KHOAN = User.TAI_KHOAN;
-                    User_local.MAT_KHAU = User.MAT_KHAU;
-                    User_local.HO_TEN = User.HO_TEN;
-                    User_local.GIOI_TINH = User.GIOI_TINH;
-                    User_local.ANH_DAI_DIEN = User.ANH_DAI_DIEN;
-                    if(User.NGAY_SINH.HasValue)
-					User_local.NGAY_SINH = User.NGAY_SINH.Value;
-					User_local.NGAY_TAO = User.NGAY_TAO;
-                    User_local.BMI = User.BMI;
-                    User_local.BMR = User.BMR;
-
-                    var conn_sqlite_userController = new sqlite_NguoiDungController();
-                    conn_sqlite_userController.InsertOrUpdateUser(User_local);
-                    conn_sqlite_userController.printDataForTest();
-
-
-                    SqliteSettings Model_Settings = new SqliteSettings();
-                    Model_Settings.NGUOI_DUNG_ID = User.ID;
-                    Model_Settings.LOGGED_IN = true;
-                    Model_Settings.FIRST_TIME = false;
-                    Model_Settings.HAS_IMAGE = false;
-                    
-                    var conn_settingsController = new sqlite_settingsController();
-                    conn_settingsController.InsertOrUpdateSettings(Model_Settings);
-                    conn_settingsController.printDataForTest();
+                    CurrentAccount.SignIn(User);
                     
                     // Login tự động khi đăng ký hoàn tất
                     

@@ -254,7 +254,7 @@ namespace Calnevel.Activities
 				}
 				else
 				{
-					dbHelper.UpdateReminder(reminderData.Id);
+					dbHelper.UpdateReminder(reminderData);
 				}
 				dbHelper.printData();
 

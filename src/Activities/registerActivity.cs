@@ -16,7 +16,6 @@ namespace Calnevel.Activities
 	using System.IO;
 	using Android.Telephony;
 	using System.Text;
-	using Calnevel.Api;
 	using Java.Lang;
 	using Android.Net;
 	using Calnevel.Controller;
@@ -29,6 +28,7 @@ namespace Calnevel.Activities
 	using Android.Text;
 	using Android.Graphics;
 	using Calnevel.Fragments;
+	using Calnevel.Helpers;
 
 	[Activity (Label = "@string/register_title", ConfigurationChanges = ConfigChanges.Locale | ConfigChanges.LayoutDirection)]
 	public class registerActivity : Activity
@@ -157,35 +157,7 @@ namespace Calnevel.Activities
 
 						if (data != null) {
 
-							//insert sqlite data Users
-							SqliteUsers sqliteUser = new SqliteUsers ();
-							sqliteUser.ID_NGUOI_DUNG = data.ID;
-							sqliteUser.TYPE_LOGGEDIN = "Login";
-							sqliteUser.ID_NHOM_NGUOI_DUNG = data.ID_NHOM_NGUOI_DUNG;
-							sqliteUser.TAI_KHOAN = data.TAI_KHOAN;
-							sqliteUser.MAT_KHAU = data.MAT_KHAU;
-							sqliteUser.HO_TEN = data.HO_TEN;
-							sqliteUser.GIOI_TINH = data.GIOI_TINH;
-							sqliteUser.ANH_DAI_DIEN = data.ANH_DAI_DIEN;
-							if (data.NGAY_SINH.HasValue) {
-								sqliteUser.NGAY_SINH = data.NGAY_SINH.Value;
-							}
-							sqliteUser.NGAY_TAO = data.NGAY_TAO;
-
-							var dbUsers = new sqlite_NguoiDungController ();
-							dbUsers.InsertOrUpdateUser (sqliteUser);
-							dbUsers.printDataForTest ();
-
-							//insert 
-							SqliteSettings sqliteSetting = new SqliteSettings ();
-							sqliteSetting.NGUOI_DUNG_ID = data.ID;
-							sqliteSetting.LOGGED_IN = true;
-							sqliteSetting.FIRST_TIME = false;
-							sqliteSetting.HAS_IMAGE = false;
-
-							var dbSettings = new sqlite_settingsController ();
-							dbSettings.InsertOrUpdateSettings (sqliteSetting);
-							dbSettings.printDataForTest ();
+							CurrentAccount.SignIn (data);
 						}
 					} else {
 						flags = FlagsStatus.NETWORK_ERROR;

@@ -17,7 +17,6 @@ namespace Calnevel.Controller
 	using Calnevel.Controller;
 	using System.Threading;
 	using System.Globalization;
-	using Calnevel.Api;
 
 	public class DoctorsController
 	{

@@ -15,7 +15,6 @@ namespace Calnevel.Controller
 	using Calnevel.Controller;
 	using System.Threading;
 	using System.Globalization;
-	using Calnevel.Api;
 
 	//dang nhap
 	public class LoginController

@@ -11,7 +11,7 @@ namespace Calnevel.Controller
     class MisfitController
     {
         private readonly RestClient _client;
-        private string root = "https://api.misfitwearables.com/";
+        private string root = Environment.GetEnvironmentVariable("MISFIT_API_URL") ?? "https://api.misfitwearables.com/";
         public MisfitController()
         {
             _client = new RestClient(root);
@@ -28,7 +28,7 @@ namespace Calnevel.Controller
 
         public Misfit_Today GetTodayInfo(string day)
         {
-            var request = new RestRequest("user/all", Method.GET) { RequestFormat = DataFormat.Json };
+            var request = new RestRequest("user/all?start_date={start_date}&end_date={end_date}", Method.GET) { RequestFormat = DataFormat.Json };
             request.AddParameter("start_date", day, ParameterType.UrlSegment);
             request.AddParameter("end_date", day, ParameterType.UrlSegment);
             // RestSharp reports transport failures through ResponseStatus rather than throwing, so
@@ -55,7 +55,9 @@ namespace Calnevel.Controller
         }
         public List<Misfit_History> GetHistoryInfo(string start_date, string end_date)
         {
-            var request = new RestRequest("/move/resource/v1/user/me/activity/summary?start_date=2015-04-01&end_date=2015-04-01&detail=true", Method.GET) { RequestFormat = DataFormat.Json };
+            var request = new RestRequest("/move/resource/v1/user/me/activity/summary?start_date={start_date}&end_date={end_date}&detail=true", Method.GET) { RequestFormat = DataFormat.Json };
+            request.AddParameter("start_date", start_date, ParameterType.UrlSegment);
+            request.AddParameter("end_date", end_date, ParameterType.UrlSegment);
             request.AddHeader("access_token", "YOUR_MISFIT_USER_ACCESS_TOKEN"); 
             IRestResponse<List<Misfit_History>> response = _client.Execute<List<Misfit_History>>(request);
 

@@ -183,10 +183,11 @@ namespace Calnevel.Controller
         public bool UpdateViewNumber(TinTucModel tintuc)
         {
                var request = new RestRequest("api/tintuc/{id}", Method.PUT) { RequestFormat = DataFormat.Json };
-               // The count is incremented on the caller's object before sending. It stays
-               // incremented even when the request fails, so a retry with the same object adds one
-               // again. For example, LUOT_XEM 10 becomes 11 locally whatever the outcome.
-               tintuc.LUOT_XEM += 1;
+               // The count is incremented on the caller's object before sending, counting from 0 when
+               // no view was stored. It stays incremented even when the request fails, so a retry with
+               // the same object adds one again. For example, LUOT_XEM 10 becomes 11 locally whatever
+               // the outcome.
+               tintuc.LUOT_XEM = (tintuc.LUOT_XEM ?? 0) + 1;
                 request.AddParameter("id", tintuc.ID, ParameterType.UrlSegment);
                 request.AddObject(tintuc);
                 IRestResponse<TinTucModel> response = _client.Execute<TinTucModel>(request);

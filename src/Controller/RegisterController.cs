@@ -4,7 +4,6 @@ using Android.Content;
 using Android.Net;
 using RestSharp;
 using Calnevel.Model;
-using Calnevel.Helper;
 using Android.Util;
 using TimeZoneHelper;
 namespace Calnevel.Controller

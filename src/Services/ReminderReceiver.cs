@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -40,9 +41,15 @@ namespace Calnevel.Services
                         calendar.Set(CalendarField.HourOfDay, reminder.timeHour);
                         calendar.Set(CalendarField.Minute, reminder.timeMinute);
                         calendar.Set(CalendarField.Second, 0);
-                        // Every alarm is pinned to the same weekday slot of the current week, so a
-                        // computed time already in the past fires at once rather than next week.
-                        calendar.Set(CalendarField.DayOfWeek, 6);
+                        calendar.Set(CalendarField.Millisecond, 0);
+                        // Moves on a day at a time to the next time in the future that falls on one
+                        // of the checked days, or on any day when none is checked. The flags are
+                        // indexed as Variables numbers days (Sunday = 0); Calendar's Sunday is 1.
+                        bool[] days = { reminder.Sun, reminder.Mon, reminder.Tue, reminder.Web, reminder.Thu, reminder.Fri, reminder.Sat };
+                        bool anyDay = !days.Contains(true);
+                        while (calendar.TimeInMillis <= Java.Lang.JavaSystem.CurrentTimeMillis()
+                            || !(anyDay || days[calendar.Get(CalendarField.DayOfWeek) - 1]))
+                            calendar.Add(CalendarField.DayOfMonth, 1);
 
                         setAlarm(context, calendar, pIntent);
                     }

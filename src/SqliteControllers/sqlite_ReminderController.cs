@@ -44,13 +44,12 @@ namespace Calnevel.SqliteControllers
             return flag;
         }
         /// <summary>
-        /// Reloads the stored row and writes it back unchanged, so this never applies new values;
-        /// returns 0 when the Id is absent.
+        /// Writes the given reminder over the stored row of its Id; returns 0 when the Id is absent.
         /// </summary>
-        public int UpdateReminder(int Id)
+        public int UpdateReminder(SqliteReminder reminder)
         {
-            var reminder = db.Table<SqliteReminder>().ToList().FirstOrDefault(m => m.Id == Id);
-            if (reminder != null)
+            var stored = db.Table<SqliteReminder>().ToList().FirstOrDefault(m => m.Id == reminder.Id);
+            if (stored != null)
                 return db.Update(reminder);
             return 0;
         }

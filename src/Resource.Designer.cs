@@ -13,8 +13,6 @@ namespace Calnevel {
         }
         
         public static void UpdateIdValues() {
-            global::SQLite.Resource.String.ApplicationName = global::Calnevel.Resource.String.ApplicationName;
-            global::SQLite.Resource.String.Hello = global::Calnevel.Resource.String.Hello;
         }
         
         public class Array {
@@ -247,6 +245,14 @@ namespace Calnevel {
             
             public const int background_white = 2130837510;
             
+            public const int banner1 = 2130837665;
+            
+            public const int banner2 = 2130837666;
+            
+            public const int banner3 = 2130837667;
+            
+            public const int banner4 = 2130837668;
+            
             public const int button_border = 2130837511;
             
             public const int circle_image_view = 2130837512;
@@ -383,11 +389,31 @@ namespace Calnevel {
             
             public const int custom_action_bar = 2130837577;
             
+            public const int Default_avatar = 2130837669;
+            
             public const int edit_text_border = 2130837578;
             
             public const int edit_text_no_border = 2130837579;
             
+            public const int error = 2130837670;
+            
             public const int fragment_border = 2130837580;
+            
+            public const int ic_action_feedback = 2130837671;
+            
+            public const int ic_action_search = 2130837672;
+            
+            public const int ic_calendar = 2130837673;
+            
+            public const int ic_call = 2130837674;
+            
+            public const int ic_edit = 2130837675;
+            
+            public const int ic_gift = 2130837676;
+            
+            public const int ic_news = 2130837677;
+            
+            public const int ic_plus = 2130837678;
             
             public const int ic_plusone_medium_off_client = 2130837581;
             
@@ -396,6 +422,14 @@ namespace Calnevel {
             public const int ic_plusone_standard_off_client = 2130837583;
             
             public const int ic_plusone_tall_off_client = 2130837584;
+            
+            public const int ic_promotion = 2130837679;
+            
+            public const int ic_sansong_khoe = 2130837680;
+            
+            public const int ic_settings = 2130837681;
+            
+            public const int ic_tabs_dm_calnevel = 2130837682;
             
             public const int Icon = 2130837585;
             
@@ -537,6 +571,8 @@ namespace Calnevel {
             
             public const int nfc_waiting = 2130837654;
             
+            public const int noimage = 2130837683;
+            
             public const int phongkham = 2130837655;
             
             public const int premium = 2130837656;
@@ -564,6 +600,8 @@ namespace Calnevel {
         }
         
         public class Id {
+            
+            public const int Comment_AvatarImage = 2131362172;
             
             public const int Diabetes_Graph_Main_Button_14Ngay = 2131361862;
             
@@ -635,6 +673,34 @@ namespace Calnevel {
             
             public const int Diabetes_Information_Main_TextView_Name = 2131361881;
             
+            public const int Dialog_cn = 2131362173;
+            
+            public const int Dialog_cn_layout = 2131362174;
+            
+            public const int Dialog_t2 = 2131362175;
+            
+            public const int Dialog_t2_layout = 2131362176;
+            
+            public const int Dialog_t3 = 2131362177;
+            
+            public const int Dialog_t3_layout = 2131362178;
+            
+            public const int Dialog_t4 = 2131362179;
+            
+            public const int Dialog_t4_layout = 2131362180;
+            
+            public const int Dialog_t5 = 2131362181;
+            
+            public const int Dialog_t5_layout = 2131362182;
+            
+            public const int Dialog_t6 = 2131362183;
+            
+            public const int Dialog_t6_layout = 2131362184;
+            
+            public const int Dialog_t7 = 2131362185;
+            
+            public const int Dialog_t7_layout = 2131362186;
+            
             public const int Food_Details_DIalog_Button_Ok = 2131361959;
             
             public const int Food_Details_Dialog_EditText_Beo = 2131361957;
@@ -677,6 +743,8 @@ namespace Calnevel {
             
             public const int Food_Main_ListRowsItem_TextView_Protein = 2131361968;
             
+            public const int Imgfooter = 2131362187;
+            
             public const int Input_Carbohydrate_ListRowsItem_RelativeLayout_ChildrenItem = 2131361963;
             
             public const int Reminder_Main_Layout_List = 2131362143;
@@ -703,7 +771,15 @@ namespace Calnevel {
             
             public const int action_tong_hop = 2131362164;
             
+            public const int btnDel = 2131362188;
+            
             public const int btnMoreCancel = 2131362073;
+            
+            public const int btnQ14ngay = 2131362189;
+            
+            public const int btnQ30ngay = 2131362190;
+            
+            public const int btnQ7ngay = 2131362191;
             
             public const int btnRatingCancel = 2131362080;
             
@@ -879,6 +955,14 @@ namespace Calnevel {
             
             public const int doctor_txtdistance = 2131361922;
             
+            public const int done = 2131362192;
+            
+            public const int elvHistory = 2131362193;
+            
+            public const int et_height = 2131362194;
+            
+            public const int et_weight = 2131362195;
+            
             public const int fragment_container = 2131362021;
             
             public const int home_avatar_image = 2131361976;
@@ -947,6 +1031,8 @@ namespace Calnevel {
             
             public const int hybrid = 2131361792;
             
+            public const int iconImage = 2131362196;
+            
             public const int imageView1 = 2131362144;
             
             public const int imageView2 = 2131361883;
@@ -958,6 +1044,10 @@ namespace Calnevel {
             public const int introduction_image_count = 2131362011;
             
             public const int introduction_image_display = 2131362006;
+            
+            public const int ivDoctorAvatar = 2131362197;
+            
+            public const int iv_avatar = 2131362198;
             
             public const int large = 2131361797;
             
@@ -1015,7 +1105,11 @@ namespace Calnevel {
             
             public const int login_username = 2131362016;
             
+            public const int lvDetails = 2131362199;
+            
             public const int mainMenu = 2131362167;
+            
+            public const int main_gallery = 2131362200;
             
             public const int misfit_calories_text = 2131362039;
             
@@ -1042,6 +1136,22 @@ namespace Calnevel {
             public const int misfit_step_text = 2131362037;
             
             public const int misfit_step_text_label = 2131362038;
+            
+            public const int mnuChartBS = 2131362201;
+            
+            public const int mnuChartCH = 2131362202;
+            
+            public const int mnuChartGR = 2131362203;
+            
+            public const int mnuChartIN = 2131362204;
+            
+            public const int mnuLast14days = 2131362205;
+            
+            public const int mnuLast30days = 2131362206;
+            
+            public const int mnuLast7days = 2131362207;
+            
+            public const int mnuShowChart = 2131362208;
             
             public const int myDrawer = 2131362025;
             
@@ -1131,6 +1241,8 @@ namespace Calnevel {
             
             public const int news_search_category_tintieuduong = 2131362084;
             
+            public const int nfc = 2131362209;
+            
             public const int nfc_read_dialog_input_text = 2131362007;
             
             public const int nfc_read_dialog_show_password = 2131362008;
@@ -1145,9 +1257,13 @@ namespace Calnevel {
             
             public const int nfc_write_layout_logo = 2131362089;
             
+            public const int nfcess_image = 2131362210;
+            
             public const int none = 2131361793;
             
             public const int normal = 2131361794;
+            
+            public const int passwordInput = 2131362211;
             
             public const int personal_info_avatar = 2131362093;
             
@@ -1175,9 +1291,23 @@ namespace Calnevel {
             
             public const int personal_info_spinner_sex_selection = 2131362096;
             
+            public const int personal_info_sure = 2131362212;
+            
             public const int personal_info_username = 2131362095;
             
             public const int picker_subtitle = 2131361849;
+            
+            public const int plotViewChart = 2131362213;
+            
+            public const int ratingBar1 = 2131362214;
+            
+            public const int read_write_button = 2131362215;
+            
+            public const int registerDisplayname = 2131362216;
+            
+            public const int registerEmail = 2131362217;
+            
+            public const int registerPassword = 2131362218;
             
             public const int register_display_name = 2131362111;
             
@@ -1267,6 +1397,12 @@ namespace Calnevel {
             
             public const int reminder_main_action_button = 2131362170;
             
+            public const int reminder_popup_close = 2131362219;
+            
+            public const int reminder_popup_name = 2131362220;
+            
+            public const int reminder_popup_time = 2131362221;
+            
             public const int satellite = 2131361795;
             
             public const int scrollView1 = 2131361810;
@@ -1289,7 +1425,11 @@ namespace Calnevel {
             
             public const int settings_vi_layout = 2131362152;
             
+            public const int showPasswordInput = 2131362222;
+            
             public const int small = 2131361798;
+            
+            public const int sp_gender = 2131362223;
             
             public const int terrain = 2131361796;
             
@@ -1315,11 +1455,69 @@ namespace Calnevel {
             
             public const int textView9 = 2131361907;
             
+            public const int timePicker = 2131362224;
+            
+            public const int titleText = 2131362225;
+            
+            public const int tocVgirate = 2131362226;
+            
+            public const int tvAddress = 2131362227;
+            
+            public const int tvDetailSpecialization = 2131362228;
+            
+            public const int tvDistance = 2131362229;
+            
+            public const int tvFacebook = 2131362230;
+            
+            public const int tvFullname = 2131362231;
+            
+            public const int tvGmail = 2131362232;
+            
+            public const int tvIntroduction = 2131362233;
+            
+            public const int tvPhone = 2131362234;
+            
+            public const int tvVoteValue = 2131362235;
+            
+            public const int tv_dob = 2131362236;
+            
+            public const int txtComment_content = 2131362237;
+            
+            public const int txtComment_dateTime = 2131362238;
+            
+            public const int txtComment_userName = 2131362239;
+            
+            public const int txtEmpty = 2131362240;
+            
+            public const int txtRepeat = 2131362241;
+            
+            public const int txtRingtone = 2131362242;
+            
+            public const int txtTitle = 2131362243;
+            
+            public const int txt_content = 2131362244;
+            
+            public const int txt_group_name = 2131362245;
+            
+            public const int txt_item_ENERGY = 2131362246;
+            
+            public const int txt_item_GLUCID = 2131362247;
+            
+            public const int txt_item_LIPID = 2131362248;
+            
+            public const int txt_item_PROTEIN = 2131362249;
+            
+            public const int txt_item_id = 2131362250;
+            
+            public const int txt_item_name = 2131362251;
+            
             public const int txtchuyenkhoa = 2131361936;
             
             public const int view1 = 2131361821;
             
             public const int view2 = 2131361830;
+            
+            public const int webView = 2131362252;
             
             public const int webview = 2131362154;
             
@@ -1373,7 +1571,11 @@ namespace Calnevel {
             
             public const int com_facebook_usersettingsfragment = 2130903058;
             
+            public const int customs_custom_commentlayout = 2130903105;
+            
             public const int Diabetes_Chart_Main = 2130903059;
+            
+            public const int diabetes_graph = 2130903106;
             
             public const int Diabetes_Graph_RowList = 2130903060;
             
@@ -1382,6 +1584,8 @@ namespace Calnevel {
             public const int Diabetes_History_ListRowItem = 2130903062;
             
             public const int Diabetes_Information_History_Main = 2130903063;
+            
+            public const int diabetes_information_history_main = 2130903107;
             
             public const int Diabetes_Information_Main = 2130903064;
             
@@ -1403,6 +1607,8 @@ namespace Calnevel {
             
             public const int Home = 2130903073;
             
+            public const int image_galleryitem = 2130903108;
+            
             public const int ImageIntroductionLayout = 2130903074;
             
             public const int InputTextDialog = 2130903075;
@@ -1410,6 +1616,8 @@ namespace Calnevel {
             public const int intro_fragment_1 = 2130903076;
             
             public const int Introduction = 2130903077;
+            
+            public const int left_menu_item = 2130903109;
             
             public const int LeftMenu_Item_Layout = 2130903078;
             
@@ -1437,15 +1645,25 @@ namespace Calnevel {
             
             public const int News_Search_Category = 2130903090;
             
+            public const int nfc = 2130903110;
+            
             public const int Nfc_Reading_Layout = 2130903091;
             
             public const int Nfc_Write_Layout = 2130903092;
             
+            public const int NFCReceiver = 2130903111;
+            
+            public const int passwordDialog = 2130903112;
+            
             public const int Personal_Information = 2130903093;
+            
+            public const int Personal_information_activity = 2130903113;
             
             public const int PremiumUserLayout = 2130903094;
             
             public const int Register = 2130903095;
+            
+            public const int RegisterLayout = 2130903114;
             
             public const int reminder_custom_item_layout = 2130903096;
             
@@ -1455,6 +1673,10 @@ namespace Calnevel {
             
             public const int Reminder_Main_Layout = 2130903099;
             
+            public const int ReminderDetails = 2130903115;
+            
+            public const int ReminderDialogRepeat = 2130903116;
+            
             public const int ReminderPopup = 2130903100;
             
             public const int SettingLayout = 2130903101;
@@ -1462,6 +1684,14 @@ namespace Calnevel {
             public const int settings_language_selections = 2130903102;
             
             public const int Shop = 2130903103;
+            
+            public const int Sources_Main_Expandable_ListView_Group = 2130903117;
+            
+            public const int Sources_Main_Expandable_ListView_Item = 2130903118;
+            
+            public const int Splash = 2130903119;
+            
+            public const int WebviewOfShop = 2130903120;
             
             public const int Calnevel = 2130903104;
             
@@ -1477,17 +1707,25 @@ namespace Calnevel {
             
             public const int activity_diabetes_history_action = 2131296256;
             
+            public const int chart_option_menu = 2131296263;
+            
             public const int clinic_location_action_bar = 2131296257;
             
             public const int diabetes_graph_action = 2131296258;
             
             public const int food_main_action = 2131296259;
             
+            public const int history_information_diabetes_option_menu = 2131296264;
+            
             public const int main_activity_actions = 2131296260;
+            
+            public const int menu_add = 2131296265;
             
             public const int news_detail_title = 2131296261;
             
             public const int reminder_main_action_menu = 2131296262;
+            
+            public const int settings_menu = 2131296266;
             
             static Menu() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1513,6 +1751,8 @@ namespace Calnevel {
             
             public const int LableNangLuong_Calo = 2131034274;
             
+            public const int action_cancel = 2131034309;
+            
             public const int advantage_information_title = 2131034256;
             
             public const int app_id = 2131034165;
@@ -1531,7 +1771,13 @@ namespace Calnevel {
             
             public const int carbon_in_blood = 2131034286;
             
+            public const int cau_hoi_yeu_chi = 2131034310;
+            
             public const int chart_title = 2131034288;
+            
+            public const int chu_nhat = 2131034342;
+            
+            public const int client_interactive = 2131034311;
             
             public const int clinic_detail_title = 2131034306;
             
@@ -1633,6 +1879,8 @@ namespace Calnevel {
             
             public const int confirm_title = 2131034168;
             
+            public const int dat_lich_kham = 2131034312;
+            
             public const int diabetes_graph_main_14ngay = 2131034262;
             
             public const int diabetes_graph_main_30ngay = 2131034263;
@@ -1659,6 +1907,10 @@ namespace Calnevel {
             
             public const int diabetes_information_main_thoi_gian_van_dong = 2131034238;
             
+            public const int dlg_Cancel = 2131034313;
+            
+            public const int dlg_Ok = 2131034314;
+            
             public const int doctor_category_all = 2131034299;
             
             public const int doctor_category_area = 2131034298;
@@ -1671,7 +1923,13 @@ namespace Calnevel {
             
             public const int doctor_detail_title = 2131034294;
             
+            public const int doi_diem_thuong = 2131034315;
+            
+            public const int done = 2131034316;
+            
             public const int double_back_exit = 2131034170;
+            
+            public const int empty_validate = 2131034317;
             
             public const int eror_map_title = 2131034308;
             
@@ -1680,6 +1938,8 @@ namespace Calnevel {
             public const int error_title = 2131034192;
             
             public const int facebook_login_error = 2131034191;
+            
+            public const int fail_register = 2131034318;
             
             public const int food_details_searching_title = 2131034300;
             
@@ -1704,6 +1964,8 @@ namespace Calnevel {
             public const int food_main_trong_luong = 2131034266;
             
             public const int forget_password_button = 2131034189;
+            
+            public const int ghi_chep_suc_khoe = 2131034319;
             
             public const int glucose_in_blood = 2131034284;
             
@@ -1731,9 +1993,13 @@ namespace Calnevel {
             
             public const int home_title = 2131034207;
             
+            public const int hotline = 2131034320;
+            
             public const int insulin_in_blood = 2131034285;
             
             public const int introduction_join_now = 2131034171;
+            
+            public const int khuyen_mai = 2131034321;
             
             public const int leftmenu_1 = 2131034174;
             
@@ -1759,9 +2025,15 @@ namespace Calnevel {
             
             public const int leftmenu_9 = 2131034182;
             
+            public const int lich_su_dtdt = 2131034322;
+            
+            public const int loading = 2131034323;
+            
             public const int login_button = 2131034187;
             
             public const int login_facebook_button = 2131034188;
+            
+            public const int login_fail = 2131034324;
             
             public const int news_category_all = 2131034232;
             
@@ -1805,6 +2077,8 @@ namespace Calnevel {
             
             public const int nfc_cancel = 2131034248;
             
+            public const int nfc_enable = 2131034325;
+            
             public const int nfc_eror_format = 2131034254;
             
             public const int nfc_near_tag = 2131034249;
@@ -1814,6 +2088,10 @@ namespace Calnevel {
             public const int nfc_not_support = 2131034246;
             
             public const int nfc_not_support_ndef = 2131034253;
+            
+            public const int nfc_read_btn = 2131034326;
+            
+            public const int nfc_read_close = 2131034327;
             
             public const int nfc_read_dialog_title = 2131034255;
             
@@ -1825,7 +2103,19 @@ namespace Calnevel {
             
             public const int nfc_waiting_active = 2131034245;
             
+            public const int nfc_warning_device = 2131034328;
+            
+            public const int nfc_warning_device_message = 2131034329;
+            
+            public const int nfc_warning_write_failer = 2131034330;
+            
+            public const int nfc_warning_write_maxsize = 2131034331;
+            
+            public const int nfc_warning_write_small_size = 2131034332;
+            
             public const int nfc_write_success = 2131034252;
+            
+            public const int no_data = 2131034343;
             
             public const int note_cancel = 2131034260;
             
@@ -1853,9 +2143,13 @@ namespace Calnevel {
             
             public const int personal_info_label_weight_unit = 2131034203;
             
+            public const int personal_info_sure = 2131034333;
+            
             public const int personal_info_title = 2131034198;
             
             public const int personal_settings_label = 2131034282;
+            
+            public const int plase_wait = 2131034334;
             
             public const int register_back = 2131034193;
             
@@ -1877,6 +2171,10 @@ namespace Calnevel {
             
             public const int register_title = 2131034194;
             
+            public const int san_song_khoe = 2131034335;
+            
+            public const int setting = 2131034336;
+            
             public const int settings_guilde = 2131034281;
             
             public const int settings_label = 2131034283;
@@ -1887,9 +2185,33 @@ namespace Calnevel {
             
             public const int shop_title = 2131034305;
             
+            public const int show_password = 2131034344;
+            
+            public const int skhoe_blogs = 2131034337;
+            
             public const int successfully_posted_post = 2131034186;
             
             public const int sum_chart = 2131034287;
+            
+            public const int them_lich_nhac = 2131034338;
+            
+            public const int thu_2 = 2131034345;
+            
+            public const int thu_3 = 2131034346;
+            
+            public const int thu_4 = 2131034347;
+            
+            public const int thu_5 = 2131034348;
+            
+            public const int thu_6 = 2131034349;
+            
+            public const int thu_7 = 2131034350;
+            
+            public const int title_register = 2131034339;
+            
+            public const int tu_dien_dich_chu_dong = 2131034340;
+            
+            public const int txt_user_name_exist = 2131034341;
             
             public const int waiting_server = 2131034167;
             

@@ -50,7 +50,7 @@ namespace Java.Lang
 
     public static class JavaSystem
     {
-        public static long CurrentTimeMillis() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        public static long CurrentTimeMillis() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + Android.Host.Phone.ClockAhead;
     }
 }
 
@@ -133,7 +133,7 @@ namespace Java.Util
         Calendar(TimeZoneInfo zone)
         {
             this.zone = zone;
-            local = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, zone);
+            local = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow.AddMilliseconds(Android.Host.Phone.ClockAhead), zone);
         }
         public static Calendar GetInstance() => new Calendar(TimeZoneInfo.Local);
         public static Calendar GetInstance(TimeZone zone) => new Calendar(zone?.Info ?? TimeZoneInfo.Local);

@@ -61,3 +61,41 @@ namespace Calnevel.Tests
         }
     }
 }
+
+namespace Calnevel.Tests
+{
+    /// <summary>
+    /// Ways into the app that several jobs start from, taken on the device as a person would.
+    /// </summary>
+    public static class Flows
+    {
+        public const string Password = "matkhau1";
+
+        /// <summary>
+        /// A user made on the server, as the registration does; returns the e-mail.
+        /// </summary>
+        public static string RegisterOnServer()
+        {
+            var email = TestEnv.Unique("user");
+            Assert.True(new Calnevel.Controller.RegisterController().IsSuccessRegister(email, Password, "Lan", null));
+            return email;
+        }
+
+        /// <summary>
+        /// A fresh phone, its introduction, then the login: ends on the main screen.
+        /// </summary>
+        public static string SignIn(string email = null)
+        {
+            email = email ?? RegisterOnServer();
+            TestEnv.StartPhone();
+            TestEnv.Run("wait", "tap introduction_button_join", "type login_username " + email, "type login_password " + Password, "tap login_btnLogin");
+            Assert.IsType<Calnevel.Activities.MainActivity>(Phone.Current);
+            return email;
+        }
+
+        public static int SignedInId()
+        {
+            return Calnevel.Helpers.CurrentAccount.GetCurrentNguoiDung().ID;
+        }
+    }
+}

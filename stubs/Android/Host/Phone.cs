@@ -49,6 +49,8 @@ namespace Android.Host
         internal static string DataDir = Path.GetFullPath("device-data");
         internal static Context AppContext;
         internal static bool NetworkOn = true, NfcOn = true;
+        /// <summary>How far the phone's clock is ahead of the machine's: a fired alarm moves it to the alarm's time.</summary>
+        internal static long ClockAhead;
         internal static Activity ForegroundDispatch;
         internal static readonly List<PendingIntent> PendingIntents = new List<PendingIntent>();
 
@@ -92,6 +94,7 @@ namespace Android.Host
             clock = seq = 0; transitions = startId = 0;
             pendingResult = null; lastTag = null; ForegroundDispatch = null;
             NetworkOn = NfcOn = true;
+            ClockAhead = 0;
             Java.Util.Locale.Reset();
             Content.Res.Resources.Instance.locale = null;
             connectivity = new ConnectivityManager(); alarmManager = new AlarmManager(); downloads = new DownloadManager();
@@ -178,8 +181,7 @@ network on|off         change the connection and broadcast CONNECTIVITY_CHANGE
 nfc on|off             whether the phone has NFC
 tag | tag read         hold a blank tag / the last written tag to the phone
 alarms | alarm         list the set alarms / fire the earliest now
-boot                   broadcast BOOT_COMPLETED
-launch                 start the app from its icon when it is closed";
+boot                   broadcast BOOT_COMPLETED";
 
         static void Command(string line)
         {
@@ -307,14 +309,11 @@ launch                 start the app from its icon when it is closed";
                         if (alarms.Count == 0) throw new DeviceError("no alarm is set");
                         var first = alarms.OrderBy(x => x.at).First();
                         alarms.Remove(first);
+                        ClockAhead = Math.Max(ClockAhead, first.at - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
                         Print($"alarm {When(first.at)} fires: {Target(first.pi)}");
                         Deliver(first.pi);
                         break;
                     }
-                case "launch":
-                    if (Current != null) throw new DeviceError("the app is already running");
-                    Launch();
-                    break;
                 case "boot":
                     Print("boot");
                     Broadcast(new Intent(Intent.ActionBootCompleted));

@@ -79,7 +79,6 @@ namespace Android.App
         public MenuInflater MenuInflater => new MenuInflater(this);
         public LayoutInflater LayoutInflater => LayoutInflater.From(this);
         public FragmentManager FragmentManager => fragmentManager ??= new FragmentManager(this);
-        public bool IsFinishing => finished;
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
@@ -201,7 +200,6 @@ namespace Android.App
 
         /// <summary>For tests: what the dialog shows.</summary>
         public string Title { get; private set; }
-        public bool IsShowing => owner != null && owner.dialogs.Contains(this);
 
         public void SetTitle(string title) => Title = title;
         public void SetCancelable(bool flag) => cancelable = flag;
@@ -257,10 +255,8 @@ namespace Android.App
             public Builder SetView(View view) { d.view = view; return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { d.buttons[0] = (text, handler); return this; }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { d.buttons[1] = (text, handler); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { d.buttons[2] = (text, handler); return this; }
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(context.GetString(textId), handler);
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(context.GetString(textId), handler);
-            public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNeutralButton(context.GetString(textId), handler);
             public AlertDialog Create() => d;
             public AlertDialog Show() { d.Show(); return d; }
         }
@@ -289,7 +285,6 @@ namespace Android.App
             internal DateSetEventArgs(DateTime date) { Date = date; }
             public DateTime Date { get; }
             public int Year => Date.Year;
-            public int MonthOfYear => Date.Month - 1;
             public int DayOfMonth => Date.Day;
         }
     }
@@ -298,7 +293,7 @@ namespace Android.App
 
     public sealed class PendingIntent : Java.Lang.Object
     {
-        internal enum Kinds { Activity, Service, Broadcast }
+        internal enum Kinds { Activity, Service }
         internal readonly Kinds Kind;
         internal readonly int RequestCode;
         internal Intent Intent;
@@ -306,7 +301,6 @@ namespace Android.App
 
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(Kinds.Activity, requestCode, intent, flags);
         public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(Kinds.Service, requestCode, intent, flags);
-        public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(Kinds.Broadcast, requestCode, intent, flags);
 
         /// <summary>As Android: the same kind, request code and intent target (class, action, data) give the
         /// same PendingIntent; extras do not count, and UpdateCurrent replaces the existing one's extras.</summary>

@@ -99,7 +99,6 @@ namespace Android.Util
     {
         public static int Debug(string tag, string msg) => Phone.Log("D", tag, msg);
         public static int Info(string tag, string msg) => Phone.Log("I", tag, msg);
-        public static int Warn(string tag, string msg) => Phone.Log("W", tag, msg);
         public static int Error(string tag, string msg) => Phone.Log("E", tag, msg);
     }
 

@@ -253,7 +253,6 @@ namespace Android.Widget
         internal override IEnumerable<string> Details() => Enumerable.Empty<string>();
     }
 
-    public enum PackedPositionType { Group = 0, Child = 1, Null = 2 }
 
     /// <summary>Flat positions count a group, then its children if it is expanded, then the next group.</summary>
     public class ExpandableListView : ListView
@@ -289,10 +288,6 @@ namespace Android.Widget
         }
         public static int GetPackedPositionGroup(long packedPosition) =>
             packedPosition == PackedNull ? -1 : (int)((packedPosition & 0x7FFFFFFF00000000L) >> 32);
-        public static int GetPackedPositionChild(long packedPosition) =>
-            packedPosition == PackedNull || (packedPosition & long.MinValue) == 0 ? -1 : (int)(packedPosition & 0xFFFFFFFFL);
-        public static PackedPositionType GetPackedPositionType(long packedPosition) =>
-            packedPosition == PackedNull ? PackedPositionType.Null : (packedPosition & long.MinValue) != 0 ? PackedPositionType.Child : PackedPositionType.Group;
 
         IEnumerable<(int group, int child)> Flat()
         {

@@ -59,7 +59,6 @@ namespace Android.Host
         /// <summary>The foreground activity, or null when the app is closed.</summary>
         public static Activity Current => stack.Count > 0 ? stack[stack.Count - 1] : null;
         /// <summary>The activities, bottom first.</summary>
-        public static IReadOnlyList<Activity> Stack => stack.ToArray();
         /// <summary>The dialog showing over the foreground activity, or null.</summary>
         public static Dialog TopDialog => Current?.dialogs.LastOrDefault();
         public static IReadOnlyList<string> Toasts => toasts.ToArray();
@@ -70,7 +69,6 @@ namespace Android.Host
         /// <summary>The set alarms, earliest first: trigger time (Unix ms) and the intent they deliver.</summary>
         public static IReadOnlyList<(long AtMillis, Intent Intent)> Alarms => alarms.OrderBy(a => a.at).Select(a => (a.at, a.pi.Intent)).ToArray();
         /// <summary>The message on the last tag the app wrote, or null.</summary>
-        public static NdefMessage LastTag => lastTag?.message;
         /// <summary>Exceptions the app threw out to the phone (printed as "crash: ...").</summary>
         public static IReadOnlyList<Exception> Crashes => crashes.ToArray();
 
@@ -560,7 +558,6 @@ boot                   broadcast BOOT_COMPLETED";
             switch (pi.Kind)
             {
                 case PendingIntent.Kinds.Activity: StartActivity(AppContext, intent.AddFlags(ActivityFlags.NewTask), null); break;
-                case PendingIntent.Kinds.Broadcast: Broadcast(intent); break;
                 default:
                     var type = intent.Component;
                     if (type == null || !serviceTypes.Contains(type)) throw new DeviceError("the alarm's service is not a [Service] of the app");

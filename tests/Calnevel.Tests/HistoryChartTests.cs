@@ -41,6 +41,10 @@ namespace Calnevel.Tests
             return screen.Skip(at + 1).TakeWhile(l => l.StartsWith("    [")).Select(l => l.Trim()).ToArray();
         }
 
+        /// <summary>Whether the screen shows "no data" (its line not marked gone).</summary>
+        static bool EmptyTextShown() =>
+            !TestEnv.Run("screen").Split('\n').Single(l => l.StartsWith("  txtEmpty ")).TrimEnd().EndsWith(" gone");
+
         static PlotModelView Chart()
         {
             var model = Phone.View<PlotView>("plotViewChart").Model;
@@ -55,6 +59,7 @@ namespace Calnevel.Tests
             SignInWithReadings();
             TestEnv.Run("item leftmenu_item_list 3");
             Assert.Equal(new[] { "[0] + " + Today.ToString("dd/MM/yyyy HH:mm") + " | 2" }, Rows("elvHistory"));
+            Assert.False(EmptyTextShown());
 
             TestEnv.Run("menu mnuLast30days", "item elvHistory 0");
 
@@ -81,10 +86,16 @@ namespace Calnevel.Tests
             SignInWithReadings(today: false);
             TestEnv.Run("item leftmenu_item_list 3", "menu mnuLast30days");
             Assert.Single(Rows("elvHistory"));
+            Assert.False(EmptyTextShown());
 
             TestEnv.Run("menu mnuLast7days");
 
             Assert.Empty(Rows("elvHistory"));
+            Assert.True(EmptyTextShown());
+
+            TestEnv.Run("menu mnuLast30days");
+            Assert.Single(Rows("elvHistory"));
+            Assert.False(EmptyTextShown());
         }
 
         [Fact]
@@ -131,11 +142,17 @@ namespace Calnevel.Tests
             SignInWithReadings();
             TestEnv.Run("item leftmenu_item_list 3", "menu mnuShowChart", "menu mnuChartBS", "tap btnQ7ngay");
             Assert.NotNull(Chart());
+            Assert.False(EmptyTextShown());
 
             TestEnv.Run("menu mnuChartCH");
 
             Assert.Null(Chart());
             Assert.Empty(Rows("lvDetails"));
+            Assert.True(EmptyTextShown());
+
+            TestEnv.Run("menu mnuChartBS");
+            Assert.NotEmpty(Rows("lvDetails"));
+            Assert.False(EmptyTextShown());
         }
     }
 }

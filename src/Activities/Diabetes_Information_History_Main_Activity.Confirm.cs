@@ -1,4 +1,3 @@
-using System.Linq;
 using Android.Content;
 using Calnevel.Enums;
 using Newtonsoft.Json;
@@ -13,8 +12,7 @@ namespace Calnevel.Activities
         /// </summary>
         private void ButtonOkClick(object sender, DialogClickEventArgs dialogClickEventArgs)
         {
-            var group = _listNgayThang[_groupIndex];
-            var readings = _listModel.Where(m => m.THOI_GIAN == group.DateTimeGroup).ToList();
+            var readings = _adapter.GetChildren(_groupIndex);
             showDialogForWaiting(this);
             new WaitingFromServer().Execute(this, Constant.REMOVE_A_GROUP, JsonConvert.SerializeObject(readings));
         }

@@ -24,7 +24,10 @@ namespace Calnevel.Helpers
             _list = list;
         }
 
-        private List<ThongTinNguoiDungNangCaoModel> GetChildren(int groupPosition)
+        /// <summary>
+        /// The readings of a group: those taken at its time.
+        /// </summary>
+        public List<ThongTinNguoiDungNangCaoModel> GetChildren(int groupPosition)
         {
             return _list.Where(m => m.THOI_GIAN == _groups[groupPosition].DateTimeGroup).ToList();
         }

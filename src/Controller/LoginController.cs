@@ -34,12 +34,12 @@ namespace Calnevel.Controller
 		{
 			RestRequest request = new RestRequest()
 				{
-					Resource = "api/nguoidung/GetNguoiDungByUserNameAndPassword?user={user}&password={password}",
+					Resource = "api/nguoidung/GetNguoiDungByUserNameAndPassword",
 					RequestFormat = DataFormat.Json,
-					Method = Method.GET
+					Method = Method.POST
 				};
-				request.AddParameter("user", username, ParameterType.UrlSegment);
-				request.AddParameter("password", password, ParameterType.UrlSegment);
+				request.AddParameter("user", username, ParameterType.GetOrPost);
+				request.AddParameter("password", password, ParameterType.GetOrPost);
 
 			IRestResponse<NguoiDungModel> response = _client.Execute<NguoiDungModel>(request);
 
@@ -47,7 +47,7 @@ namespace Calnevel.Controller
 			{
 				if (response.Data.ID != 0 || response.Data.ID == 0)
 				{
-					if (response.Data.TAI_KHOAN.Equals(username) && response.Data.MAT_KHAU.Equals(password))
+					if (response.Data.TAI_KHOAN.Equals(username))
 					{
 						return true;
 					}
@@ -77,12 +77,12 @@ namespace Calnevel.Controller
 
 			RestRequest request = new RestRequest()
 			{
-				Resource = "api/nguoidung/GetNguoiDungByUserNameAndPassword?user={user}&password={password}",
+				Resource = "api/nguoidung/GetNguoiDungByUserNameAndPassword",
 				RequestFormat = DataFormat.Json,
-				Method = Method.GET
+				Method = Method.POST
 			};
-			request.AddParameter("user", username, ParameterType.UrlSegment);
-			request.AddParameter("password", password, ParameterType.UrlSegment);
+			request.AddParameter("user", username, ParameterType.GetOrPost);
+			request.AddParameter("password", password, ParameterType.GetOrPost);
 
 			IRestResponse<NguoiDungModel> response = _client.Execute<NguoiDungModel>(request);
 
@@ -90,7 +90,7 @@ namespace Calnevel.Controller
 			{
 				if (response.Data.ID != 0 || response.Data.ID == 0)
 				{
-					if (response.Data.TAI_KHOAN.Equals(username) && response.Data.MAT_KHAU.Equals(password))
+					if (response.Data.TAI_KHOAN.Equals(username))
 						return response.Data;
 				}
 			}
@@ -164,12 +164,12 @@ namespace Calnevel.Controller
 
 			RestRequest request = new RestRequest()
 			{
-				Resource = "api/nguoidung/GetNguoiDungByUserNameAndPassword?user={user}&password={password}",
+				Resource = "api/nguoidung/GetNguoiDungByUserNameAndPassword",
 				RequestFormat = DataFormat.Json,
-				Method = Method.GET
+				Method = Method.POST
 			};
-			request.AddParameter("user", username, ParameterType.UrlSegment);
-			request.AddParameter("password", password, ParameterType.UrlSegment);
+			request.AddParameter("user", username, ParameterType.GetOrPost);
+			request.AddParameter("password", password, ParameterType.GetOrPost);
 
 			IRestResponse<NguoiDungModel> response = _client.Execute<NguoiDungModel>(request);
 
@@ -177,7 +177,7 @@ namespace Calnevel.Controller
 			{
 				if (response.Data.ID != 0 || response.Data.ID == 0)
 				{
-					if (response.Data.TAI_KHOAN.Equals(username) && response.Data.MAT_KHAU.Equals(password))
+					if (response.Data.TAI_KHOAN.Equals(username))
 						return response.Data.ID;
 				}
 			}
@@ -194,12 +194,12 @@ namespace Calnevel.Controller
 
 			RestRequest request = new RestRequest()
 				{
-					Resource = "api/nguoidung/?id={id}&password={password}",
+					Resource = "api/nguoidung/",
 					RequestFormat = DataFormat.Json,
-					Method = Method.GET
+					Method = Method.POST
 				};
-			request.AddParameter("id", id, ParameterType.UrlSegment);
-			request.AddParameter("password", password, ParameterType.UrlSegment);
+			request.AddParameter("id", id, ParameterType.GetOrPost);
+			request.AddParameter("password", password, ParameterType.GetOrPost);
 			IRestResponse<NguoiDungModel> response = _client.Execute<NguoiDungModel>(request);
 
 			try

@@ -63,8 +63,8 @@ namespace Calnevel.Controller
         }
 
         /// <summary>
-        /// Returns the existing rating's ID, or 0 when there is none. Zero is the "not rated yet"
-        /// sentinel that InsertOrUpdateRating relies on.
+        /// Returns the existing rating's ID, or 0 when there is none; throws when the lookup fails.
+        /// Zero is the "not rated yet" sentinel that InsertOrUpdateRating relies on.
         /// </summary>
         public int isExistedUserRating(RatingModel rating)
         {
@@ -74,10 +74,11 @@ namespace Calnevel.Controller
             request.AddParameter("idLoaiRating", rating.ID_LOAI_RATING, ParameterType.UrlSegment);
             request.AddParameter("idDoiTuongRating", rating.ID_DOI_TUONG_RATING, ParameterType.UrlSegment);
             IRestResponse<RatingModel> response = _client.Execute<RatingModel>(request);
+            // Only 404 means "not rated yet"; a failed lookup throws, so no duplicate is posted.
+            if (response.Data == null && response.StatusCode != System.Net.HttpStatusCode.NotFound)
+                throw new System.Exception(response.ErrorMessage);
             try
             {
-                // A null body throws NullReferenceException, which is caught, so network failures
-                // also return 0.
                 if (response.Data.ID != 0)
                     return response.Data.ID;
             }
@@ -162,6 +163,7 @@ namespace Calnevel.Controller
 
             Comment c = new Comment();
             c.ID = commnet.ID;
+            c.ID_COMMENT_CHA = commnet.ID_COMMENT_CHA;
             c.ID_LOAI_COMMENT = commnet.ID_LOAI_COMMENT;
             c.ID_NGUOI_COMMENT = commnet.ID_NGUOI_COMMENT;
             c.ID_LOAI_NGUOI_COMMENT = commnet.ID_LOAI_NGUOI_COMMENT;

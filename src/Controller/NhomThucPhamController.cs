@@ -63,6 +63,7 @@ namespace Calnevel.Controller
             IRestResponse<NhomThucPhamModel> response = _client.Execute<NhomThucPhamModel>(request);
             if (response.StatusCode == System.Net.HttpStatusCode.NotFound)
             {
+                throw new System.Exception(response.ErrorMessage);
             }
         }
 

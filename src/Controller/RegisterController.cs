@@ -67,12 +67,12 @@ namespace Calnevel.Controller
             request.AddParameter("id", user.ID, ParameterType.UrlSegment);
             request.AddObject(user);
             IRestResponse<NguoiDungModel> response = _client.Execute<NguoiDungModel>(request);
-            // Only 404 counts as failure; other error codes still return true.
+            // 404 throws; any other failure (network error, server error, bad request) returns false.
             if (response.StatusCode == System.Net.HttpStatusCode.NotFound)
             {
                 throw new System.Exception(response.ErrorMessage);
             }
-            return true;
+            return response.StatusCode == System.Net.HttpStatusCode.OK;
         }
 
         /// <summary>

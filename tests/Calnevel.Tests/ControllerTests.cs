@@ -32,6 +32,7 @@ namespace Calnevel.Tests
             var user = login.GetFullUserData(email, "matkhau1");
 
             Assert.Equal("Lan", user.HO_TEN);
+            Assert.Null(user.MAT_KHAU);
             Assert.Equal(user.ID, login.GetIdNguoiDung(email));
             Assert.Equal(user.ID, login.GetIdNguoiDung(email, "matkhau1"));
             Assert.Equal(email, login.GetFullUserData(user.ID.ToString()).TAI_KHOAN);
@@ -211,6 +212,7 @@ namespace Calnevel.Tests
                 Assert.Null(new ClinicController().AllClinic());
                 Assert.Null(new NewsController().AllNewsPosts(1));
                 Assert.ThrowsAny<Exception>(() => new NhomThucPhamController().GetAll());
+                Assert.False(new RegisterController().UpdateUser(new NguoiDungModel { ID = 1 }));
             }
             finally
             {

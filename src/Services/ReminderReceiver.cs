@@ -72,8 +72,8 @@ namespace Calnevel.Services
                 Log.Info("System Reminder", string.Format("2 - Reminder's inilitized on {0}:{1}:{2}", calendar.Get(CalendarField.Hour), calendar.Get(CalendarField.Minute), calendar.Get(CalendarField.Second)));
             }
         }
-        // Only enabled reminders are cancelled, so an alarm set before a reminder was disabled
-        // stays registered.
+        // Every reminder's alarm is cancelled, disabled ones too, so an alarm set before a reminder
+        // was disabled does not stay registered.
         public static void cancelAlarms(Context context)
         {
             sqlite_ReminderController db = new sqlite_ReminderController();
@@ -82,12 +82,9 @@ namespace Calnevel.Services
             {
                 foreach (var reminder in reminderList)
                 {
-                    if (reminder.isEnabled)
-                    {
-                        PendingIntent pIntent = createPendingIntent(context, reminder);
-                        AlarmManager manager = (AlarmManager)context.GetSystemService(Context.AlarmService);
-                        manager.Cancel(pIntent);
-                    }
+                    PendingIntent pIntent = createPendingIntent(context, reminder);
+                    AlarmManager manager = (AlarmManager)context.GetSystemService(Context.AlarmService);
+                    manager.Cancel(pIntent);
                 }
             }
         }

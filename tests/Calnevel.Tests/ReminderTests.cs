@@ -75,6 +75,20 @@ namespace Calnevel.Tests
         }
 
         [Fact]
+        public void DisabledReminderLosesItsAlarm()
+        {
+            AddReminder();
+            var db = new sqlite_ReminderController();
+            var reminder = db.GetAllReminderList().Single();
+            reminder.isEnabled = false;
+            db.UpdateReminder(reminder);
+
+            TestEnv.Run("boot");
+
+            Assert.Empty(Phone.Alarms);
+        }
+
+        [Fact]
         public void FiredAlarmOpensTheReminderScreenAndSetsTheNextOne()
         {
             AddReminder();

@@ -30,9 +30,10 @@ namespace Calnevel
 
             SetContentView(Resource.Layout.Splash);
             // Everything below runs on the UI thread after 3000 ms, so connectivityManager stays
-            // null until then and IsOnline must not be called earlier.
+            // null until then and IsOnline must not be called earlier. Nothing runs when the splash
+            // was left (and so finished) before then.
             new Handler().PostDelayed(()=> { 
-               
+                if (IsFinishing) return;
                 connectivityManager = (ConnectivityManager)GetSystemService(Context.ConnectivityService);
               
                 showDialogForWaiting( this);
@@ -170,6 +171,7 @@ namespace Calnevel
                 // First run takes precedence over the login state.
                 if (FIRST_TIME)
                 {
+                    progress.Dismiss();
                     context.StartActivity(typeof(IntroductionActivity));
                 }
                 else
@@ -181,7 +183,7 @@ namespace Calnevel
                     }
                     else
                     {
-
+                        progress.Dismiss();
                         context.StartActivity(typeof(LoginActivity));
                     }
                 }

@@ -60,17 +60,14 @@ namespace Calnevel.Activities
             ActionBar.SetHomeButtonEnabled(true);
             
             tvFullName.Text = doctorViewModel.HO_TEN;
-            // ToString on a null field throws, so the address, social fields, rating and specialty
-            // must all be present.
-            tvAddress.Text = doctorViewModel.SO_NHA.ToString();
-            tvFacebook.Text = doctorViewModel.FACEBOOK.ToString();
-            tvGmail.Text = doctorViewModel.GMAIL.ToString();
+            // A missing address, social field or specialty shows empty, and a missing rating 0.
+            tvAddress.Text = doctorViewModel.SO_NHA;
+            tvFacebook.Text = doctorViewModel.FACEBOOK;
+            tvGmail.Text = doctorViewModel.GMAIL;
             
             tvDistance.Text = "1.5km";
-            // The rating is parsed from its string form, so the string must parse as a float under
-            // the current culture.
-            rbRating.Rating = float.Parse(doctorViewModel.RATING.ToString());
-            tvSpecialist.Text = doctorViewModel.CHUYEN_KHOA.ToString();
+            rbRating.Rating = (float)(doctorViewModel.RATING ?? 0);
+            tvSpecialist.Text = doctorViewModel.CHUYEN_KHOA;
                 
 
             var imgDownloader = new ImageDownloader();

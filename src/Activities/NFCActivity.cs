@@ -153,18 +153,21 @@ namespace Calnevel.Activities
 
             if (ndefTag != null)
             {
+              try
+              {
                 ndefTag.Connect();
 
                 if (!ndefTag.IsWritable)
                 {
                     DisplayMessage(Resource.String.nfc_warning_write_maxsize);
-
+                    return true;
                 }
                 int size = ndefMessage.ToByteArray().Length;
 
                 if (ndefTag.MaxSize < size)
                 {
                     DisplayMessage(Resource.String.nfc_warning_write_small_size);
+                    return true;
                 }
 
                 ndefTag.WriteNdefMessage(ndefMessage);
@@ -188,6 +191,16 @@ namespace Calnevel.Activities
                 _videoView.Visibility = ViewStates.Invisible;
                 _logo.Visibility = ViewStates.Visible;
               return true;
+              }
+              catch (IOException)
+              {
+                DisplayMessage(Resource.String.nfc_warning_write_failer);
+                return true;
+              }
+              finally
+              {
+                ndefTag.Close();
+              }
             }
             return false;
         }
@@ -220,6 +233,10 @@ namespace Calnevel.Activities
                 {
                     var message = Resource.String.nfc_warning_write_failer;
                     DisplayMessage(message);
+                }
+                finally
+                {
+                    formatable.Close();
                 }
 
             }
@@ -348,13 +365,6 @@ namespace Calnevel.Activities
                 {
                     isAuthentication = true;
                 }
-
-                // Loading page to patient
-                if(isAuthentication)
-                {
-                    string url = string.Format("http://patient-portal.example/{0}/{1}", id, password);
-                    NFCReceiver.web.LoadUrl(url);
-                }
                    
                 return true;
                }
@@ -362,6 +372,13 @@ namespace Calnevel.Activities
             protected override void OnPostExecute(Java.Lang.Object result)
             {
                    progress.Dismiss();
+
+                // Loading page to patient, on the main thread; the credentials go in the form body
+                if(isAuthentication)
+                {
+                    string form = string.Format("id={0}&password={1}", Uri.EscapeDataString(id), Uri.EscapeDataString(password));
+                    NFCReceiver.web.PostUrl("https://patient-portal.example/", Encoding.UTF8.GetBytes(form));
+                }
             }
 
         }

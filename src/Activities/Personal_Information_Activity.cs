@@ -138,7 +138,13 @@ namespace Calnevel.Activities
                     userTarget.ANH_DAI_DIEN = null; // Chỗ này lẽ nên để trống vì user tự nhập vào mà
 
                     userTarget.GIOI_TINH = strGender;
-                    userTarget.NGAY_SINH = DateTime.Parse(tvDob.Text);
+                    DateTime dob;
+                    if (!DateTime.TryParse(tvDob.Text, out dob))
+                    {
+                        Toast.MakeText(this, Resource.String.empty_validate, ToastLength.Short).Show();
+                        return true;
+                    }
+                    userTarget.NGAY_SINH = dob;
 
                     if(!string.IsNullOrEmpty(etWeight.Text))
                     userTarget.CAN_NANG = etWeight.Text;
@@ -204,6 +210,8 @@ namespace Calnevel.Activities
                 LoginController controller = new LoginController();
 
                 NguoiDungModel User = controller.GetFullUserData(userTarget.TAI_KHOAN, userTarget.MAT_KHAU);
+                if (User == null)
+                    return false;
              
                 // Gan anh khac null , anh o day la base64string
                 if (userTarget.ANH_DAI_DIEN != null)

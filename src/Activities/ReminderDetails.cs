@@ -100,7 +100,14 @@ namespace Calnevel.Activities
 			if (resultCode == Result.Ok) {
 				switch (requestCode) {
 				case 1:
-					reminderData.alarmTone = data.GetParcelableExtra(RingtoneManager.ExtraRingtonePickedUri).ToString();
+					// The silent choice returns no URI: the reminder keeps no tone.
+					var picked = data.GetParcelableExtra(RingtoneManager.ExtraRingtonePickedUri);
+					if (picked == null) {
+						reminderData.alarmTone = null;
+						txtRingtone.Text = "";
+						break;
+					}
+					reminderData.alarmTone = picked.ToString();
 					var uri = Android.Net.Uri.Parse(reminderData.alarmTone);
 					txtRingtone.Text = RingtoneManager.GetRingtone(this, uri).GetTitle(this);
 

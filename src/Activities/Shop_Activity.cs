@@ -15,7 +15,7 @@ namespace Calnevel.Activities
 	[Activity (Label = "@string/shop_title", Theme="@android:style/Theme.NoTitleBar")]			
 	public class Shop_Activity : Activity
 	{
-		private static WebView web_view;
+		private WebView web_view;
 		private static ProgressDialog progress;
 		protected override void OnCreate (Bundle bundle)
 		{

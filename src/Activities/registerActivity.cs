@@ -180,7 +180,7 @@ namespace Calnevel.Activities
 					intent.PutExtra ("user_pass", pass);
 					intent.SetFlags (ActivityFlags.NewTask);
 					Android.App.Application.Context.StartActivity (intent);
-				} else {
+				} else if (!((Activity)context).IsFinishing) {
 					AlertDialog.Builder alert = new AlertDialog.Builder (context);
 					alert.SetTitle (Android.App.Application.Context.GetString (Resource.String.title_register));
 					alert.SetIcon (Android.Resource.Drawable.IcDialogAlert);

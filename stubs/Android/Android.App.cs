@@ -105,6 +105,7 @@ namespace Android.App
         public T FindViewById<T>(int id) where T : View => View.Cast<T>(FindViewById(id), id);
         public void RunOnUiThread(Action action) => action();
         public void Finish() => Phone.Finish(this);
+        public bool IsFinishing => finished;
         public void StartActivityForResult(Intent intent, int requestCode) => Phone.StartActivity(this, intent, requestCode);
         public void SetResult(Result resultCode) => SetResult(resultCode, null);
         public void SetResult(Result resultCode, Intent data) { this.resultCode = resultCode; resultData = data; }

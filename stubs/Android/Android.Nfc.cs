@@ -29,10 +29,11 @@ namespace Android.Nfc
         }
     }
 
-    /// <summary>A tag held to the phone: writable, NDEF-formatted, 8192 bytes.</summary>
+    /// <summary>A tag held to the phone: NDEF-formatted, 8192 bytes, writable unless held with <c>tag readonly</c>.</summary>
     public sealed class Tag : Java.Lang.Object, OS.IParcelable
     {
         internal NdefMessage message;
+        internal bool readOnly;
         public override string ToString() => "Tag " + (message == null ? "(blank)" : message.ToString());
     }
 
@@ -88,9 +89,14 @@ namespace Android.Nfc.Tech
         Ndef(Tag tag) { this.tag = tag; }
         public static Ndef Get(Tag tag) => tag == null ? null : new Ndef(tag);
         public void Connect() { }
-        public bool IsWritable => true;
+        public void Close() { }
+        public bool IsWritable => !tag.readOnly;
         public int MaxSize => 8192;
-        public void WriteNdefMessage(NdefMessage msg) => Phone.WriteTag(tag, msg);
+        public void WriteNdefMessage(NdefMessage msg)
+        {
+            if (tag.readOnly) throw new Java.IO.IOException("the tag is read-only");
+            Phone.WriteTag(tag, msg);
+        }
     }
 
     /// <summary>The phone's tags are already NDEF-formatted, so Get returns null as Android does for them.</summary>
@@ -100,6 +106,7 @@ namespace Android.Nfc.Tech
         NdefFormatable(Tag tag) { this.tag = tag; }
         public static NdefFormatable Get(Tag tag) => null;
         public void Connect() { }
+        public void Close() { }
         public void Format(NdefMessage firstMessage) => Phone.WriteTag(tag, firstMessage);
     }
 }

@@ -370,6 +370,9 @@ namespace Android.Webkit
         /// <summary>The current page: the last URL loaded, or "data:" and the HTML given to LoadDataWithBaseURL.</summary>
         public string Url => history.LastOrDefault();
         public void LoadUrl(string url) => history.Add(url);
+        /// <summary>For tests: the body of the last PostUrl, as text.</summary>
+        public string PostData { get; private set; }
+        public void PostUrl(string url, byte[] postData) { history.Add(url); PostData = System.Text.Encoding.UTF8.GetString(postData); }
         public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => history.Add("data:" + data);
         public bool CanGoBack() => history.Count > 1;
         public void GoBack() { if (CanGoBack()) history.RemoveAt(history.Count - 1); }

@@ -23,6 +23,17 @@ namespace Calnevel.Tests
         }
 
         [Fact]
+        public void LeavingTheSplashBeforeItEndsOpensNothing()
+        {
+            TestEnv.StartPhone();
+
+            TestEnv.Run("back", "wait");
+
+            Assert.Null(Phone.Current);
+            Assert.Empty(Phone.Crashes);
+        }
+
+        [Fact]
         public void LoginRefusesAnEmptyFieldAndAWrongPassword()
         {
             var email = Flows.RegisterOnServer();

@@ -27,10 +27,21 @@ namespace Calnevel.Tests
             Assert.Null(Phone.View<WebView>("webview").Url);
 
             TestEnv.Run("back", "tag read", "type passwordInput " + Flows.Password, "button positive");
-            Assert.Equal("http://patient-portal.example/" + id + "/" + Flows.Password, Phone.View<WebView>("webview").Url);
+            Assert.Equal("https://patient-portal.example/", Phone.View<WebView>("webview").Url);
+            Assert.Equal("id=" + id + "&password=" + Flows.Password, Phone.View<WebView>("webview").PostData);
 
             TestEnv.Run("back", "tag read", "button negative");
             Assert.Equal("http://patient-portal.example/", Phone.View<WebView>("webview").Url);
+        }
+
+        [Fact]
+        public void ReadOnlyTagIsRefusedWithAWarning()
+        {
+            Flows.SignIn();
+            TestEnv.Run("menu settings_nfc", "tap read_write_button", "tag readonly");
+
+            Assert.Equal("Thẻ không cho phép ghi hoặc đã đầy", Phone.View<TextView>("txt_content").Text);
+            Assert.Empty(Phone.Crashes);
         }
 
         [Fact]

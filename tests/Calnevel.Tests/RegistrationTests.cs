@@ -75,6 +75,30 @@ namespace Calnevel.Tests
         }
 
         [Fact]
+        public void PersonalDataWaitsForADateOfBirthAndForTheServer()
+        {
+            Register(TestEnv.Unique("cho"));
+            TestEnv.Run("menu personal_info_sure");
+            Assert.Equal("Vui lòng nhập đầy đủ thông tin", Phone.Toasts.Last());
+
+            var saved = Variables.BaseUrl;
+            Variables.BaseUrl = "http://127.0.0.1:9/";
+            try
+            {
+                TestEnv.Run("tap tv_dob", "date 1990-05-01", "menu personal_info_sure");
+            }
+            finally
+            {
+                Variables.BaseUrl = saved;
+            }
+            Assert.IsType<Personal_Information_Activity>(Phone.Current);
+            Assert.Empty(Phone.Crashes);
+
+            TestEnv.Run("menu personal_info_sure");
+            Assert.IsType<MainActivity>(Phone.Current);
+        }
+
+        [Fact]
         public void RegistrationRefusesEmptyFieldsAndAnExistingAccount()
         {
             OpenRegistration();

@@ -52,10 +52,11 @@ namespace Calnevel.Tests
             Assert.Equal("content://media/internal/audio/media/Chuong", stored.alarmTone);
             Assert.True(stored.Mon && stored.Web && !stored.Tue);
 
-            TestEnv.Run("item Reminder_Main_Layout_List 0", "time timePicker 21:00", "menu done");
+            TestEnv.Run("item Reminder_Main_Layout_List 0", "time timePicker 21:00", "tap txtRingtone", "result ok", "menu done");
 
             Assert.Contains("    [0] Uống thuốc | 21:00", TestEnv.Run("screen"));
             Assert.Equal(21, new sqlite_ReminderController().getReminder(stored.Id).timeHour);
+            Assert.Null(new sqlite_ReminderController().getReminder(stored.Id).alarmTone);
             Assert.Equal(Next(DateTime.Now, 21, 0, DayOfWeek.Monday, DayOfWeek.Wednesday), AlarmTime());
         }
 

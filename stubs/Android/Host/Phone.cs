@@ -177,7 +177,8 @@ result ok|cancel [URI] answer the last StartActivityForResult
 wait                   run the work posted to the main thread
 network on|off         change the connection and broadcast CONNECTIVITY_CHANGE
 nfc on|off             whether the phone has NFC
-tag | tag read         hold a blank tag / the last written tag to the phone
+tag | tag readonly     hold a blank writable / read-only tag to the phone
+tag read               hold the last written tag to the phone
 alarms | alarm         list the set alarms / fire the earliest now
 boot                   broadcast BOOT_COMPLETED";
 
@@ -273,7 +274,8 @@ boot                   broadcast BOOT_COMPLETED";
                         bool ok = Arg(1) == "ok" || (parts[1] == "cancel" ? false : throw new DeviceError("expected ok or cancel"));
                         pendingResult = null;
                         if (a.finished) throw new DeviceError(a.GetType().Name + " is finished");
-                        Intent data = null;
+                        // ok without a URI answers an intent without one (a picker's "silent" choice)
+                        Intent data = ok ? new Intent() : null;
                         if (parts.Length > 2)
                         {
                             var uri = Net.Uri.Parse(parts[2]);
@@ -295,7 +297,7 @@ boot                   broadcast BOOT_COMPLETED";
                     break;
                 case "tag":
                     if (!NfcOn) throw new DeviceError("the phone's NFC is off");
-                    if (parts.Length > 1 && parts[1] == "read") ReadTag(); else HoldBlankTag();
+                    if (parts.Length > 1 && parts[1] == "read") ReadTag(); else HoldBlankTag(parts.Length > 1 && parts[1] == "readonly");
                     break;
                 case "alarms":
                     if (alarms.Count == 0) Print("no alarms");
@@ -593,9 +595,9 @@ boot                   broadcast BOOT_COMPLETED";
 
         // ---- NFC.
 
-        static void HoldBlankTag()
+        static void HoldBlankTag(bool readOnly)
         {
-            var tag = new Tag();
+            var tag = new Tag { readOnly = readOnly };
             var a = Current;
             if (a == null || ForegroundDispatch != a || !a.resumed) { Print("tag: nothing on the phone handles a blank tag"); return; }
             Print("tag -> " + a.GetType().Name);

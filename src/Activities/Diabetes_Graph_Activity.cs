@@ -38,10 +38,10 @@ namespace Calnevel.Activities
         /// </summary>
         private static int _intervalDay = Constant.CHART_INTERVAL_7_DAY;
         /// <summary>
-        /// Chart type passed to the query: one of the Constant chart types, or -1 for the combined
-        /// blood sugar, insulin and carbohydrate chart.
+        /// Chart type passed to the query: one of the Constant chart types, or IdTuDienChiSo.General
+        /// for the combined blood sugar, insulin and carbohydrate chart.
         /// </summary>
-        private static int _idChiSo = 8;
+        private static int _idChiSo = Constant.CHART_TYPE_BLOOD_SUGAR;
         private static ProgressDialog progressDialog;
 
         /// <summary>
@@ -92,9 +92,9 @@ namespace Calnevel.Activities
                     _idChiSo = Constant.CHART_TYPE_CARBOHYDRATES;
                     break;
                 case Resource.Id.mnuChartGR:
-                    // -1 selects the combined query over all three reading types and the general
-                    // chart config.
-                    _idChiSo = -1;
+                    // General selects the combined query over all three reading types and the
+                    // general chart config.
+                    _idChiSo = (int)Variables.IdTuDienChiSo.General;
                     break;
                 default:
                     return base.OnOptionsItemSelected(item);
@@ -201,8 +201,8 @@ namespace Calnevel.Activities
                 var intervalDay = (int)@params[1];              
                 var idChiSo = (int)@params[2];
              
-                // -1 asks for all three reading types at once.
-                if (idChiSo == -1)
+                // General asks for all three reading types at once.
+                if (idChiSo == (int)Variables.IdTuDienChiSo.General)
                 {
                     _listModel = ControllerThongTinNguoiDungNangCao.GetByIntervalAndAnyIndex(_currentNguoiDung.ID, intervalDay,
                         Constant.CHART_TYPE_BLOOD_SUGAR, Constant.CHART_TYPE_INSULIN, Constant.CHART_TYPE_CARBOHYDRATES);
@@ -247,7 +247,7 @@ namespace Calnevel.Activities
                         case Constant.CHART_TYPE_CARBOHYDRATES:
                             _plotViewChart.Model = chart.ConfigCarbohydrate();
                             break;
-                        case -1:
+                        case (int)Variables.IdTuDienChiSo.General:
                             _plotViewChart.Model = chart.ConfigGeneral();
                             break;
                     }

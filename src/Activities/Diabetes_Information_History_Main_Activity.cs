@@ -45,7 +45,7 @@ namespace Calnevel.Activities
         private static ProgressDialog progressDialog;
 
         /// <summary>
-        /// Only ConfirmRemoveGroup (1) is handled by OnCreateDialog; the other ids produce no
+        /// Only ConfirmRemoveGroup is handled by OnCreateDialog; the other ids produce no
         /// dialog.
         /// </summary>
         private enum IdDialog
@@ -73,11 +73,11 @@ namespace Calnevel.Activities
         }
 
         /// <summary>
-        /// Id 1 is ConfirmRemoveGroup; any other id returns null and so has no dialog.
+        /// Any id but ConfirmRemoveGroup returns null and so has no dialog.
         /// </summary>
         protected override Dialog OnCreateDialog(int id)
         {
-            if (id == 1)
+            if (id == (int)IdDialog.ConfirmRemoveGroup)
             {
                 return new AlertDialog.Builder(this)
                     .SetTitle("").SetMessage("")

@@ -293,7 +293,7 @@ namespace Calnevel.Activities
 
         public override bool OnOptionsItemSelected(IMenuItem item)
         {
-            if (item.ItemId == 16908332)
+            if (item.ItemId == Android.Resource.Id.Home)
             {   
                 Finish();
                 return true;

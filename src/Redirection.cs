@@ -161,7 +161,7 @@ namespace Calnevel
                 setting = new sqlite_settingsController();
                 FIRST_TIME = setting.isFirstTime();
                 // A logged-in ID of 0 means nobody is signed in.
-                LOGGED_IN = ((setting.GetIDLoggedIn() == 0)==true)? false : true;
+                LOGGED_IN = setting.GetIDLoggedIn() != 0;
                 return null;
             }
 

@@ -153,7 +153,7 @@ namespace Calnevel.Activities
 						userTarget.CHIEU_CAO = etHeight.Text;
 
                     int now = TimeZoneHelper.TimeZoneHelper.DateTimeNow().Year;
-                    int age = now - int.Parse((DateTime.Parse(userTarget.NGAY_SINH.ToString())).Year.ToString());
+                    int age = now - dob.Year;
 
 					// BMH
 					double bmh = 0;
@@ -222,7 +222,7 @@ namespace Calnevel.Activities
                     User.GIOI_TINH = (userTarget.GIOI_TINH.Equals("Nam") || userTarget.GIOI_TINH.Equals("Male")) ? "Y" : "N";
                 
                 if(userTarget.NGAY_SINH.HasValue)
-                    User.NGAY_SINH = TimeZoneHelper.TimeZoneHelper.DateTimeLocal( DateTime.Parse(userTarget.NGAY_SINH.ToString()));
+                    User.NGAY_SINH = TimeZoneHelper.TimeZoneHelper.DateTimeLocal(userTarget.NGAY_SINH.Value);
 
                 if (userTarget.CAN_NANG != null)
                     User.CAN_NANG = userTarget.CAN_NANG;

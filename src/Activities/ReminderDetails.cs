@@ -223,13 +223,13 @@ namespace Calnevel.Activities
 
 		public void GetCheckedItem(View view)
 		{
-			reminderData.Sun = cn.Checked ? true : false;
-			reminderData.Mon = t2.Checked ? true : false;
-			reminderData.Tue = t3.Checked ? true : false;
-			reminderData.Web = t4.Checked ? true : false;
-			reminderData.Thu = t5.Checked ? true : false;
-			reminderData.Fri = t6.Checked ? true : false;
-			reminderData.Sat = t7.Checked ? true : false;
+			reminderData.Sun = cn.Checked;
+			reminderData.Mon = t2.Checked;
+			reminderData.Tue = t3.Checked;
+			reminderData.Web = t4.Checked;
+			reminderData.Thu = t5.Checked;
+			reminderData.Fri = t6.Checked;
+			reminderData.Sat = t7.Checked;
 		}
 
 		//Hiển thị menu khi chọn item select

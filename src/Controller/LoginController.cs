@@ -45,12 +45,9 @@ namespace Calnevel.Controller
 
 			try
 			{
-				if (response.Data.ID != 0 || response.Data.ID == 0)
+				if (response.Data.TAI_KHOAN.Equals(username))
 				{
-					if (response.Data.TAI_KHOAN.Equals(username))
-					{
-						return true;
-					}
+					return true;
 				}
 			}
 			catch (Exception e)
@@ -88,11 +85,8 @@ namespace Calnevel.Controller
 
 			try
 			{
-				if (response.Data.ID != 0 || response.Data.ID == 0)
-				{
-					if (response.Data.TAI_KHOAN.Equals(username))
-						return response.Data;
-				}
+				if (response.Data.TAI_KHOAN.Equals(username))
+					return response.Data;
 			}
 			catch (Exception e)
 			{
@@ -116,11 +110,8 @@ namespace Calnevel.Controller
 
 			try
 			{
-				if (response.Data.ID != 0 || response.Data.ID == 0)
-				{
-					if(response.Data.ID.ToString().Equals(id))
-						return response.Data;
-				}
+				if(response.Data.ID.ToString().Equals(id))
+					return response.Data;
 			}
 			catch (Exception e)
 			{
@@ -145,11 +136,8 @@ namespace Calnevel.Controller
 
 			try
 			{
-				if (response.Data.ID != 0 || response.Data.ID == 0)
-				{
-					if (response.Data.TAI_KHOAN.Equals(username))
-						return response.Data.ID;
-				}
+				if (response.Data.TAI_KHOAN.Equals(username))
+					return response.Data.ID;
 			}
 			catch (Exception e)
 			{
@@ -175,11 +163,8 @@ namespace Calnevel.Controller
 
 			try
 			{
-				if (response.Data.ID != 0 || response.Data.ID == 0)
-				{
-					if (response.Data.TAI_KHOAN.Equals(username))
-						return response.Data.ID;
-				}
+				if (response.Data.TAI_KHOAN.Equals(username))
+					return response.Data.ID;
 			}
 			catch (Exception e)
 			{

@@ -60,7 +60,7 @@ namespace Calnevel.Activities
             //Hiển thị dialog chờ phản hồi từ server
             showDialogForWaiting(this);
             //Thực thi Query data
-            var task = new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
+            new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
 
 
         }
@@ -102,7 +102,7 @@ namespace Calnevel.Activities
             //Hiển thị dialog chờ phản hồi từ server
             showDialogForWaiting(this);
             //Thực thi Query data
-            var task = new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
+            new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
 
             return true;
         }
@@ -166,7 +166,7 @@ namespace Calnevel.Activities
             //Hiển thị dialog chờ phản hồi từ server
             showDialogForWaiting(this);
             //Thực thi Query data
-            var task = new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
+            new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
         }
 
         private void btn14Day_Click(object sender, EventArgs e)
@@ -175,7 +175,7 @@ namespace Calnevel.Activities
             //Hiển thị dialog chờ phản hồi từ server
             showDialogForWaiting(this);
             //Thực thi Query data
-            var task = new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
+            new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
         }
 
         private void btn7Day_Click(object sender, EventArgs e)
@@ -184,7 +184,7 @@ namespace Calnevel.Activities
             //Hiển thị dialog chờ phản hồi từ server
             showDialogForWaiting(this);
             //Thực thi Query data
-            var task = new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
+            new WaitingFromServer().Execute(this, _intervalDay, _idChiSo);
         }
         #region Query Data Task
         /// <summary>

@@ -69,7 +69,7 @@ namespace Calnevel.Activities
             //Hiển thị dialog chờ phản hồi từ server
             showDialogForWaiting(this);
             //Thực thi query data
-            var task = new WaitingFromServer().Execute(this, Constant.LOAD_A_INTERVAL, Constant.CHART_INTERVAL_7_DAY);
+            new WaitingFromServer().Execute(this, Constant.LOAD_A_INTERVAL, Constant.CHART_INTERVAL_7_DAY);
         }
 
         /// <summary>

@@ -48,12 +48,8 @@ namespace Calnevel.Activities
             
             tvDoctorPhone.Click += tvDoctorPhone_Click;
 
-            var doctorViewModel = new BacSiModel();
-                
-                
-            // The detail data is taken from the shared Variables.doctor; the new BacSiModel above
-            // is replaced straight away.
-            doctorViewModel = Variables.doctor;
+            // The detail data is taken from the shared Variables.doctor.
+            var doctorViewModel = Variables.doctor;
 
 
             ActionBar.Title = "B.s " + doctorViewModel.HO_TEN;

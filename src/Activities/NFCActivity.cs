@@ -229,10 +229,9 @@ namespace Calnevel.Activities
                     DisplayMessage(Resource.String.nfc_write_success);
                     return true;
                 }
-                catch (IOException ioe)
+                catch (IOException)
                 {
-                    var message = Resource.String.nfc_warning_write_failer;
-                    DisplayMessage(message);
+                    DisplayMessage(Resource.String.nfc_warning_write_failer);
                 }
                 finally
                 {

@@ -121,8 +121,7 @@ namespace Calnevel.Activities
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
             base.OnCreateOptionsMenu(menu);
-            MenuInflater inflater = this.MenuInflater;
-            inflater.Inflate(Resource.Menu.settings_menu, menu);
+            MenuInflater.Inflate(Resource.Menu.settings_menu, menu);
             return true;
         }
 

@@ -236,8 +236,7 @@ namespace Calnevel.Activities
 		public override bool OnCreateOptionsMenu (IMenu menu)
 		{
 			base.OnCreateOptionsMenu (menu);
-			MenuInflater inflater = MenuInflater;
-			inflater.Inflate (Resource.Menu.menu_add, menu);
+			MenuInflater.Inflate (Resource.Menu.menu_add, menu);
 			return true;
 		}
 

@@ -18,7 +18,6 @@ namespace Calnevel.Helpers
 		{
 			DownloadManager mgr = (DownloadManager)Android.App.Application.Context.GetSystemService(Context.DownloadService);
 
-			string url = strUrl;
 			File direct = new File(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + "/Calnevel/");
 
 			if (!direct.Exists())
@@ -28,7 +27,7 @@ namespace Calnevel.Helpers
 			// real format. For example, imgName "a1" gives .../Calnevel/a1.jpg.
 			Android.Net.Uri destination = Android.Net.Uri.FromFile(new File(direct.AbsolutePath + "/" + imgName + ".jpg"));
 
-			DownloadManager.Request request = new DownloadManager.Request(Android.Net.Uri.Parse(url));
+			DownloadManager.Request request = new DownloadManager.Request(Android.Net.Uri.Parse(strUrl));
 
 			request.SetDestinationUri(destination);
 			// Enqueue returns at once and DownloadManager fetches in the background, so the file

@@ -48,11 +48,10 @@ namespace Calnevel.SqliteControllers
             else
             {
                 //Update database
-                var updateUser = user;
                 // The caller's object is changed in place: its Id is overwritten with the stored
                 // row's key so Update targets that row.
-                updateUser.Id = userList[0].Id;
-                flag = db.Update(updateUser);
+                user.Id = userList[0].Id;
+                flag = db.Update(user);
             }
 
             // Returns the row count from Insert or Update, so 0 means nothing was written.

@@ -47,9 +47,8 @@ namespace Calnevel.SqliteControllers
             else
             {
                 //Update database
-                var updateSettings = settings;
-                updateSettings.ID = settingsList[0].ID;
-                return db.Update(updateSettings);
+                settings.ID = settingsList[0].ID;
+                return db.Update(settings);
             }
         }
 
@@ -173,7 +172,7 @@ namespace Calnevel.SqliteControllers
             showSettings.LOGGED_IN = false;
 
             //Update database
-            var result = db.Update(showSettings);
+            db.Update(showSettings);
 
             return true;
         }

@@ -27,7 +27,7 @@ namespace Calnevel.Activities
 		ToggleButton togVibrate;
 		Button btnDel;
 		TimePicker timePicker;
-		View timerPicker;
+		View repeatDialogView;
 		CheckBox t2, t3, t4, t5, t6, t7, cn;
 		PendingIntent pendingIntent;
 		sqlite_ReminderController dbHelper;
@@ -124,33 +124,33 @@ namespace Calnevel.Activities
 
 		public AlertDialog SelectDateDialog()
 		{
-			timerPicker = LayoutInflater.Inflate(Resource.Layout.ReminderDialogRepeat, null);
+			repeatDialogView = LayoutInflater.Inflate(Resource.Layout.ReminderDialogRepeat, null);
 
-			RelativeLayout t2_layout = timerPicker.FindViewById<RelativeLayout> (Resource.Id.Dialog_t2_layout); 
+			RelativeLayout t2_layout = repeatDialogView.FindViewById<RelativeLayout> (Resource.Id.Dialog_t2_layout); 
 				t2_layout.Click += t2_layout_Click;
-			RelativeLayout t3_layout = timerPicker.FindViewById<RelativeLayout> (Resource.Id.Dialog_t3_layout); 
+			RelativeLayout t3_layout = repeatDialogView.FindViewById<RelativeLayout> (Resource.Id.Dialog_t3_layout); 
 				t3_layout.Click += t3_layout_Click;
-			RelativeLayout t4_layout = timerPicker.FindViewById<RelativeLayout> (Resource.Id.Dialog_t4_layout); 
+			RelativeLayout t4_layout = repeatDialogView.FindViewById<RelativeLayout> (Resource.Id.Dialog_t4_layout); 
 				t4_layout.Click += t4_layout_Click;
-			RelativeLayout t5_layout = timerPicker.FindViewById<RelativeLayout> (Resource.Id.Dialog_t5_layout); 
+			RelativeLayout t5_layout = repeatDialogView.FindViewById<RelativeLayout> (Resource.Id.Dialog_t5_layout); 
 				t5_layout.Click += t5_layout_Click;
-			RelativeLayout t6_layout = timerPicker.FindViewById<RelativeLayout> (Resource.Id.Dialog_t6_layout); 
+			RelativeLayout t6_layout = repeatDialogView.FindViewById<RelativeLayout> (Resource.Id.Dialog_t6_layout); 
 				t6_layout.Click += t6_layout_Click;
-			RelativeLayout t7_layout = timerPicker.FindViewById<RelativeLayout> (Resource.Id.Dialog_t7_layout); 
+			RelativeLayout t7_layout = repeatDialogView.FindViewById<RelativeLayout> (Resource.Id.Dialog_t7_layout); 
 				t7_layout.Click += t7_layout_Click;
-			RelativeLayout cn_layout = timerPicker.FindViewById<RelativeLayout>(Resource.Id.Dialog_cn_layout);
+			RelativeLayout cn_layout = repeatDialogView.FindViewById<RelativeLayout>(Resource.Id.Dialog_cn_layout);
 				cn_layout.Click += cn_layout_Click;
 
-			t2 = timerPicker.FindViewById <CheckBox> (Resource.Id.Dialog_t2);
-			t3 = timerPicker.FindViewById<CheckBox>(Resource.Id.Dialog_t3);
-			t4 = timerPicker.FindViewById<CheckBox>(Resource.Id.Dialog_t4);
-			t5 = timerPicker.FindViewById<CheckBox>(Resource.Id.Dialog_t5);
-			t6 = timerPicker.FindViewById<CheckBox>(Resource.Id.Dialog_t6);
-			t7 = timerPicker.FindViewById<CheckBox>(Resource.Id.Dialog_t7);
-			cn = timerPicker.FindViewById<CheckBox>(Resource.Id.Dialog_cn);
+			t2 = repeatDialogView.FindViewById <CheckBox> (Resource.Id.Dialog_t2);
+			t3 = repeatDialogView.FindViewById<CheckBox>(Resource.Id.Dialog_t3);
+			t4 = repeatDialogView.FindViewById<CheckBox>(Resource.Id.Dialog_t4);
+			t5 = repeatDialogView.FindViewById<CheckBox>(Resource.Id.Dialog_t5);
+			t6 = repeatDialogView.FindViewById<CheckBox>(Resource.Id.Dialog_t6);
+			t7 = repeatDialogView.FindViewById<CheckBox>(Resource.Id.Dialog_t7);
+			cn = repeatDialogView.FindViewById<CheckBox>(Resource.Id.Dialog_cn);
 
 			AlertDialog.Builder builder = new AlertDialog.Builder(this);
-			builder.SetView(timerPicker);
+			builder.SetView(repeatDialogView);
 			builder.SetTitle("Lặp lại");
 			builder.SetPositiveButton(Resource.String.dlg_Ok, OkClicked);
 			builder.SetNegativeButton(Resource.String.dlg_Cancel, CancelClicked);
@@ -218,7 +218,7 @@ namespace Calnevel.Activities
 
 		void OkClicked(object sender, DialogClickEventArgs e)
 		{
-			GetCheckedItem(timerPicker);
+			GetCheckedItem(repeatDialogView);
 		}
 
 		public void GetCheckedItem(View view)

@@ -20,10 +20,10 @@ namespace Calnevel.Controller
             // Replaces the current thread's culture so later date formatting on this thread uses
             // yyyy-MM-dd and 24-hour HH:mm:ss. This affects all code running on the same thread,
             // not just this client.
-            var _format = (CultureInfo)CultureInfo.CurrentCulture.Clone();
-            _format.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
-            _format.DateTimeFormat.LongTimePattern = "HH:mm:ss";
-            Thread.CurrentThread.CurrentCulture = _format;
+            var newCulture = (CultureInfo)CultureInfo.CurrentCulture.Clone();
+            newCulture.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
+            newCulture.DateTimeFormat.LongTimePattern = "HH:mm:ss";
+            Thread.CurrentThread.CurrentCulture = newCulture;
         }
 
         public Misfit_Today GetTodayInfo(string day)

@@ -19,10 +19,10 @@ namespace Calnevel.Controller
             
             // Same thread-wide culture override as the other controllers, so whichever controller
             // is created last sets the formats.
-            var _format = (CultureInfo)CultureInfo.CurrentCulture.Clone();
-            _format.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
-            _format.DateTimeFormat.LongTimePattern = "HH:mm:ss";
-            Thread.CurrentThread.CurrentCulture = _format;
+            var newCulture = (CultureInfo)CultureInfo.CurrentCulture.Clone();
+            newCulture.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
+            newCulture.DateTimeFormat.LongTimePattern = "HH:mm:ss";
+            Thread.CurrentThread.CurrentCulture = newCulture;
         }
          
         public List<TinTucModel> AllNewsPosts(int lang)
@@ -158,18 +158,18 @@ namespace Calnevel.Controller
             return true; 
         }
 
-        public bool UpdateComment(CommentModel commnet)
+        public bool UpdateComment(CommentModel comment)
         {
 
             Comment c = new Comment();
-            c.ID = commnet.ID;
-            c.ID_COMMENT_CHA = commnet.ID_COMMENT_CHA;
-            c.ID_LOAI_COMMENT = commnet.ID_LOAI_COMMENT;
-            c.ID_NGUOI_COMMENT = commnet.ID_NGUOI_COMMENT;
-            c.ID_LOAI_NGUOI_COMMENT = commnet.ID_LOAI_NGUOI_COMMENT;
-            c.ID_DOI_TUONG_COMMENT = commnet.ID_DOI_TUONG_COMMENT;
-            c.NOI_DUNG_COMMENT = commnet.NOI_DUNG_COMMENT;
-            c.THOI_GIAN = commnet.THOI_GIAN;
+            c.ID = comment.ID;
+            c.ID_COMMENT_CHA = comment.ID_COMMENT_CHA;
+            c.ID_LOAI_COMMENT = comment.ID_LOAI_COMMENT;
+            c.ID_NGUOI_COMMENT = comment.ID_NGUOI_COMMENT;
+            c.ID_LOAI_NGUOI_COMMENT = comment.ID_LOAI_NGUOI_COMMENT;
+            c.ID_DOI_TUONG_COMMENT = comment.ID_DOI_TUONG_COMMENT;
+            c.NOI_DUNG_COMMENT = comment.NOI_DUNG_COMMENT;
+            c.THOI_GIAN = comment.THOI_GIAN;
             var request = new RestRequest("api/comment/{id}", Method.PUT) { RequestFormat = DataFormat.Json };
             request.AddParameter("id", c.ID, ParameterType.UrlSegment);
             request.AddObject(c);

@@ -16,10 +16,10 @@ namespace Calnevel.Controller
         {
             _client = new RestClient(Variables.BaseUrl);
             // Same thread-wide culture override as in the other controllers.
-            var _format = (CultureInfo)CultureInfo.CurrentCulture.Clone();
-            _format.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
-            _format.DateTimeFormat.LongTimePattern = "HH:mm:ss";
-            Thread.CurrentThread.CurrentCulture = _format;
+            var newCulture = (CultureInfo)CultureInfo.CurrentCulture.Clone();
+            newCulture.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
+            newCulture.DateTimeFormat.LongTimePattern = "HH:mm:ss";
+            Thread.CurrentThread.CurrentCulture = newCulture;
         }
         
         public List<NhomThucPhamModel> GetAll()

@@ -17,10 +17,10 @@ namespace Calnevel.Controller
             _client = new RestClient(Variables.BaseUrl);
 
             // Thread-wide culture override, applied each time a controller is constructed.
-            var _format = (CultureInfo)CultureInfo.CurrentCulture.Clone();
-            _format.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
-            _format.DateTimeFormat.LongTimePattern = "HH:mm:ss";
-            Thread.CurrentThread.CurrentCulture = _format;
+            var newCulture = (CultureInfo)CultureInfo.CurrentCulture.Clone();
+            newCulture.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
+            newCulture.DateTimeFormat.LongTimePattern = "HH:mm:ss";
+            Thread.CurrentThread.CurrentCulture = newCulture;
         }
 
         public bool IsSuccessRegister(string email,string password, string display_name, string anh_dai_dien)

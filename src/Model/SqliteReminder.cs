@@ -13,7 +13,7 @@ namespace Calnevel.Model
         private int _id;
         private int timeHour_value;
         private int timeMinute_value;
-        private bool repeatWeeky_value;
+        private bool repeatWeekly_value;
         private string alarmTone_value;
         private string name_value;
         private bool isEnabled_value;
@@ -66,9 +66,9 @@ namespace Calnevel.Model
         public bool repeatWeekly
         {
             get {
-                return this.repeatWeeky_value; }
+                return this.repeatWeekly_value; }
             set {
-                this.repeatWeeky_value = value; }
+                this.repeatWeekly_value = value; }
         }
 
         public string alarmTone

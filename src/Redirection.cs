@@ -168,22 +168,20 @@ namespace Calnevel
             protected override void OnPostExecute(Java.Lang.Object result)
             {
                 base.OnPostExecute(result);
+                progress.Dismiss();
                 // First run takes precedence over the login state.
                 if (FIRST_TIME)
                 {
-                    progress.Dismiss();
                     context.StartActivity(typeof(IntroductionActivity));
                 }
                 else
                 {
                     if (LOGGED_IN)                  
                     {
-                        progress.Dismiss();
                         context.StartActivity(typeof(MainActivity));
                     }
                     else
                     {
-                        progress.Dismiss();
                         context.StartActivity(typeof(LoginActivity));
                     }
                 }

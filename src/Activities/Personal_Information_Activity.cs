@@ -237,16 +237,13 @@ namespace Calnevel.Activities
 
 
                 //save sqlite in there
-                if(User != null)
-                {
-                    CurrentAccount.SignIn(User);
-                    
-                    // Login tự động khi đăng ký hoàn tất
-                    
-                    Intent i = new Intent(Android.App.Application.Context, typeof(MainActivity));
-                    i.SetFlags(ActivityFlags.NewTask);
-                    Android.App.Application.Context.StartActivity(i);
-                }
+                CurrentAccount.SignIn(User);
+
+                // Login tự động khi đăng ký hoàn tất
+
+                Intent i = new Intent(Android.App.Application.Context, typeof(MainActivity));
+                i.SetFlags(ActivityFlags.NewTask);
+                Android.App.Application.Context.StartActivity(i);
 
 
                 RegisterController reController = new RegisterController();

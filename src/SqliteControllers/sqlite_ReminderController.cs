@@ -48,10 +48,7 @@ namespace Calnevel.SqliteControllers
         /// </summary>
         public int UpdateReminder(SqliteReminder reminder)
         {
-            var stored = db.Table<SqliteReminder>().ToList().FirstOrDefault(m => m.Id == reminder.Id);
-            if (stored != null)
-                return db.Update(reminder);
-            return 0;
+            return db.Update(reminder);
         }
         /// <summary>
         /// Returns 0 when the Id is absent, otherwise the number of deleted rows.

@@ -84,7 +84,6 @@ namespace RestSharp
 				}
 				catch (Exception e)
 				{
-					response.Data = default(T);
 					response.ErrorMessage = e.Message;
 				}
 			}

@@ -14,12 +14,12 @@ namespace Calnevel.Tests
             TestEnv.StartPhone();
         }
 
-        static string Register(string password = "matkhau1")
+        static string Register()
         {
             var email = TestEnv.Unique("user");
             Assert.True(new RegisterController().IsSuccessRegister(new NguoiDungModel
             {
-                TAI_KHOAN = email, MAT_KHAU = password, HO_TEN = "Lan", ID_NHOM_NGUOI_DUNG = 2, NGAY_TAO = DateTime.Now
+                TAI_KHOAN = email, MAT_KHAU = Flows.Password, HO_TEN = "Lan", ID_NHOM_NGUOI_DUNG = 2, NGAY_TAO = DateTime.Now
             }));
             return email;
         }
@@ -29,15 +29,15 @@ namespace Calnevel.Tests
         {
             var email = Register();
             var login = new LoginController();
-            var user = login.GetFullUserData(email, "matkhau1");
+            var user = login.GetFullUserData(email, Flows.Password);
 
             Assert.Equal("Lan", user.HO_TEN);
             Assert.Null(user.MAT_KHAU);
             Assert.Equal(user.ID, login.GetIdNguoiDung(email));
-            Assert.Equal(user.ID, login.GetIdNguoiDung(email, "matkhau1"));
+            Assert.Equal(user.ID, login.GetIdNguoiDung(email, Flows.Password));
             Assert.Equal(email, login.GetFullUserData(user.ID.ToString()).TAI_KHOAN);
-            Assert.True(login.isLoggedIn(email, "matkhau1"));
-            Assert.True(login.PatientAuth(user.ID.ToString(), "matkhau1"));
+            Assert.True(login.isLoggedIn(email, Flows.Password));
+            Assert.True(login.PatientAuth(user.ID.ToString(), Flows.Password));
             Assert.True(new RegisterController().isExistUsername(email));
         }
 
@@ -204,20 +204,14 @@ namespace Calnevel.Tests
         [Fact]
         public void UnreachableServerGivesNoLists()
         {
-            var saved = Variables.BaseUrl;
-            Variables.BaseUrl = "http://127.0.0.1:9/";
-            try
+            TestEnv.WithServerDown(() =>
             {
                 Assert.Null(new DoctorsController().AllDoctors());
                 Assert.Null(new ClinicController().AllClinic());
                 Assert.Null(new NewsController().AllNewsPosts(1));
                 Assert.ThrowsAny<Exception>(() => new NhomThucPhamController().GetAll());
                 Assert.False(new RegisterController().UpdateUser(new NguoiDungModel { ID = 1 }));
-            }
-            finally
-            {
-                Variables.BaseUrl = saved;
-            }
+            });
         }
 
         [Fact]

@@ -81,16 +81,7 @@ namespace Calnevel.Tests
             TestEnv.Run("menu personal_info_sure");
             Assert.Equal("Vui lòng nhập đầy đủ thông tin", Phone.Toasts.Last());
 
-            var saved = Variables.BaseUrl;
-            Variables.BaseUrl = "http://127.0.0.1:9/";
-            try
-            {
-                TestEnv.Run("tap tv_dob", "date 1990-05-01", "menu personal_info_sure");
-            }
-            finally
-            {
-                Variables.BaseUrl = saved;
-            }
+            TestEnv.WithServerDown(() => TestEnv.Run("tap tv_dob", "date 1990-05-01", "menu personal_info_sure"));
             Assert.IsType<Personal_Information_Activity>(Phone.Current);
             Assert.Empty(Phone.Crashes);
 

@@ -66,10 +66,11 @@ namespace Calnevel.Tests
             AddReminder();
             Assert.Equal(Next(DateTime.Now, 8, 30, DayOfWeek.Monday, DayOfWeek.Wednesday), AlarmTime());
 
-            new sqlite_ReminderController().InsertReminder(new SqliteReminder(DateTime.Now.AddMinutes(-5).Hour, DateTime.Now.AddMinutes(-5).Minute, null, "Đo đường huyết", true));
+            var ago = DateTime.Now.AddMinutes(-5);
+            new sqlite_ReminderController().InsertReminder(new SqliteReminder(ago.Hour, ago.Minute, null, "Đo đường huyết", true));
             TestEnv.Run("boot");
 
-            var anyDay = Next(DateTime.Now, DateTime.Now.AddMinutes(-5).Hour, DateTime.Now.AddMinutes(-5).Minute);
+            var anyDay = Next(DateTime.Now, ago.Hour, ago.Minute);
             Assert.Equal(2, Phone.Alarms.Count);
             Assert.Contains(anyDay, new[] { AlarmTime(0), AlarmTime(1) });
             Assert.True(anyDay > DateTime.Now);

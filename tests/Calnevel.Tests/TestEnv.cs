@@ -50,6 +50,23 @@ namespace Calnevel.Tests
             Phone.Start(App, Environment.GetEnvironmentVariable("HOME"));
         }
 
+        /// <summary>
+        /// Runs the action with the app's server address pointing at a closed port.
+        /// </summary>
+        public static void WithServerDown(Action action)
+        {
+            var saved = Calnevel.Variables.BaseUrl;
+            Calnevel.Variables.BaseUrl = "http://127.0.0.1:9/";
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Calnevel.Variables.BaseUrl = saved;
+            }
+        }
+
         public static string Run(params string[] commands)
         {
             return string.Join("\n", commands.Select(Phone.Run));

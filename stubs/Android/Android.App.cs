@@ -229,7 +229,7 @@ namespace Android.App
         internal void Press(int which)
         {
             var b = buttons[which] ?? throw new Phone.DeviceError("the dialog has no " + ButtonNames[which] + " button");
-            b.handler?.Invoke(this, new DialogClickEventArgs(-1 - which));
+            b.handler?.Invoke(this, new DialogClickEventArgs());
             Dismiss();
         }
 

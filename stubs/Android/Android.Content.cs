@@ -100,8 +100,7 @@ namespace Android.Content
 
     public class IntentFilter : Java.Lang.Object
     {
-        internal readonly string Action;
-        public IntentFilter(string action) { Action = action; }
+        public IntentFilter(string action) { }
     }
 
     public abstract class BroadcastReceiver : Java.Lang.Object
@@ -114,8 +113,7 @@ namespace Android.Content
 
     public class DialogClickEventArgs : EventArgs
     {
-        public DialogClickEventArgs(int which) { Which = which; }
-        public int Which { get; }
+        public DialogClickEventArgs() { }
     }
 }
 

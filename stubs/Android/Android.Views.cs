@@ -13,8 +13,7 @@ namespace Android.Views
 
     public class KeyEvent : Java.Lang.Object
     {
-        internal KeyEvent(Keycode keyCode) { KeyCode = keyCode; }
-        public Keycode KeyCode { get; }
+        internal KeyEvent() { }
     }
 
     public class View : Java.Lang.Object
@@ -87,11 +86,6 @@ namespace Android.Views
             child.parent?.children.Remove(child);
             child.parent = this;
             children.Add(child);
-        }
-        internal void Clear()
-        {
-            foreach (var c in children) c.parent = null;
-            children.Clear();
         }
         internal override IEnumerable<View> Tree() => new[] { (View)this }.Concat(children.ToList().SelectMany(c => c.Tree()));
     }

@@ -319,17 +319,14 @@ namespace Android.Widget
                 var childScrap = new Queue<View>(rows.Where((r, i) => r != null && rendered[i].child >= 0));
                 rows = new List<View>();
                 rendered = new List<(int, int)>();
-                for (int g = 0; adapter != null && g < adapter.GroupCount; g++)
+                // Flat() is lazy: a group's view is built before its expansion is read, so an adapter
+                // that expands its group in GetGroupView gets that group's children at once.
+                foreach (var (g, c) in Flat())
                 {
-                    rows.Add(adapter.GetGroupView(g, expanded.Contains(g), groupScrap.Count > 0 ? groupScrap.Dequeue() : null, this));
-                    rendered.Add((g, -1));
-                    if (!expanded.Contains(g)) continue;
-                    int n = adapter.GetChildrenCount(g);
-                    for (int c = 0; c < n; c++)
-                    {
-                        rows.Add(adapter.GetChildView(g, c, c == n - 1, childScrap.Count > 0 ? childScrap.Dequeue() : null, this));
-                        rendered.Add((g, c));
-                    }
+                    rows.Add(c < 0
+                        ? adapter.GetGroupView(g, expanded.Contains(g), groupScrap.Count > 0 ? groupScrap.Dequeue() : null, this)
+                        : adapter.GetChildView(g, c, c == adapter.GetChildrenCount(g) - 1, childScrap.Count > 0 ? childScrap.Dequeue() : null, this));
+                    rendered.Add((g, c));
                 }
             }
             finally { rendering = false; }

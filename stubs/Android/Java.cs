@@ -12,7 +12,6 @@ namespace Java.Lang
         internal object boxed;
         public Object() { }
         internal static Object Box(object value) => value == null ? null : value as Object ?? new Object { boxed = value };
-        internal static object Unbox(Object o) => o == null ? null : o.boxed ?? o;
 
         public void Dispose() { }
         public override string ToString() =>

@@ -25,13 +25,13 @@ namespace Android.Host
         static Dictionary<string, string[]> arrays;
         internal static string PackageName, AppLabel;
 
-        internal static void Load(Assembly assembly)
+        internal static void Load(Assembly assembly, Type[] types)
         {
             app = assembly;
             files = assembly.GetManifestResourceNames().GroupBy(n => n.Replace('\\', '/').ToLowerInvariant()).ToDictionary(g => g.Key, g => g.First());
             names = new Dictionary<string, Dictionary<int, string>>();
             ids = new Dictionary<string, Dictionary<string, int>>();
-            var resource = assembly.GetTypes().Where(t => t.Name == "Resource" && t.GetNestedType("Layout") != null)
+            var resource = types.Where(t => t.Name == "Resource" && t.GetNestedType("Layout") != null)
                 .OrderBy(t => t.Namespace == assembly.GetName().Name ? 0 : 1).FirstOrDefault();
             foreach (var kind in resource?.GetNestedTypes() ?? new Type[0])
             {

@@ -58,7 +58,6 @@ namespace Android.Host
 
         /// <summary>The foreground activity, or null when the app is closed.</summary>
         public static Activity Current => stack.Count > 0 ? stack[stack.Count - 1] : null;
-        /// <summary>The activities, bottom first.</summary>
         /// <summary>The dialog showing over the foreground activity, or null.</summary>
         public static Dialog TopDialog => Current?.dialogs.LastOrDefault();
         public static IReadOnlyList<string> Toasts => toasts.ToArray();
@@ -68,7 +67,6 @@ namespace Android.Host
         public static IReadOnlyList<Intent> StartedIntents => started.ToArray();
         /// <summary>The set alarms, earliest first: trigger time (Unix ms) and the intent they deliver.</summary>
         public static IReadOnlyList<(long AtMillis, Intent Intent)> Alarms => alarms.OrderBy(a => a.at).Select(a => (a.at, a.pi.Intent)).ToArray();
-        /// <summary>The message on the last tag the app wrote, or null.</summary>
         /// <summary>Exceptions the app threw out to the phone (printed as "crash: ...").</summary>
         public static IReadOnlyList<Exception> Crashes => crashes.ToArray();
 
@@ -77,7 +75,7 @@ namespace Android.Host
         {
             LayoutScreen();
             int id = AppResources.IdOf(idName) ?? throw new ArgumentException("no id named " + idName);
-            return Views.View.Cast<T>(TopDialog?.FindViewById(id) ?? Current?.FindViewById(id), id);
+            return Views.View.Cast<T>(OnScreen(id), id);
         }
 
         // ---- Starting the phone and taking commands.
@@ -106,22 +104,16 @@ namespace Android.Host
             if (Personal() != documents) throw new InvalidOperationException($"SpecialFolder.Personal is {Personal()}, not {documents}");
 
             app = appAssembly;
-            AppResources.Load(app);
             Type[] types;
             try { types = app.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+            AppResources.Load(app, types);
             activities = types.Where(t => typeof(Activity).IsAssignableFrom(t) && t.IsDefined(typeof(ActivityAttribute))).ToList();
             receivers = types.Where(t => typeof(BroadcastReceiver).IsAssignableFrom(t) && t.IsDefined(typeof(BroadcastReceiverAttribute))).ToList();
             serviceTypes = types.Where(t => typeof(Service).IsAssignableFrom(t) && t.IsDefined(typeof(ServiceAttribute))).ToList();
             AppContext = new ApplicationContext();
-            if (!activities.Any(t => t.GetCustomAttribute<ActivityAttribute>().MainLauncher))
-                throw new InvalidOperationException("the app has no [Activity(MainLauncher = true)]");
-            return Guard(Launch);
-        }
-
-        static void Launch()
-        {
-            var main = activities.First(t => t.GetCustomAttribute<ActivityAttribute>().MainLauncher);
-            StartActivity(AppContext, new Intent(AppContext, main) { Action = "android.intent.action.MAIN" }, null);
+            var main = activities.FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>().MainLauncher)
+                ?? throw new InvalidOperationException("the app has no [Activity(MainLauncher = true)]");
+            return Guard(() => StartActivity(AppContext, new Intent(AppContext, main) { Action = "android.intent.action.MAIN" }, null));
         }
 
         static string Personal() => System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
@@ -265,7 +257,7 @@ boot                   broadcast BOOT_COMPLETED";
                         var d = TopDialog;
                         if (d != null && !d.cancelable) Print("back: the dialog cannot be cancelled");
                         else if (d != null) { Print("back: dialog cancelled"); d.Dismiss(); }
-                        else { Print("back"); a.OnKeyDown(Keycode.Back, new KeyEvent(Keycode.Back)); }
+                        else { Print("back"); a.OnKeyDown(Keycode.Back, new KeyEvent()); }
                         break;
                     }
                 case "result":
@@ -329,8 +321,11 @@ boot                   broadcast BOOT_COMPLETED";
             Foreground();
             LayoutScreen();
             int id = AppResources.IdOf(idName) ?? throw new DeviceError($"no id named {idName} in Resource.Id");
-            return TopDialog?.FindViewById(id) ?? Current.FindViewById(id) ?? throw new DeviceError($"no view {idName} on the screen");
+            return OnScreen(id) ?? throw new DeviceError($"no view {idName} on the screen");
         }
+
+        /// <summary>The view with that id in the showing dialog, else in the foreground activity.</summary>
+        static View OnScreen(int id) => TopDialog?.FindViewById(id) ?? Current?.FindViewById(id);
 
         // ---- Activities.
 
@@ -344,6 +339,10 @@ boot                   broadcast BOOT_COMPLETED";
 
         static IEnumerable<IntentFilterAttribute> Filters(Type t) => t.GetCustomAttributes<IntentFilterAttribute>();
 
+        /// <summary>The app activity whose [IntentFilter] takes this action and MIME type.</summary>
+        static Type ActivityFor(string action, string mime) =>
+            activities.FirstOrDefault(t => Filters(t).Any(f => f.Actions.Contains(action) && (f.DataMimeType == null || f.DataMimeType == mime)));
+
         /// <summary>StartActivity from any context: an app activity (named by the intent, or whose [IntentFilter]
         /// matches its action and type) is created and brought to the front; any other intent is printed.</summary>
         internal static void StartActivity(Context from, Intent intent, int? requestCode)
@@ -351,7 +350,7 @@ boot                   broadcast BOOT_COMPLETED";
             var type = intent.Component;
             if (type != null && !activities.Contains(type))
                 throw new ActivityNotFoundException($"Unable to find explicit activity class {type.FullName}; have you declared it with [Activity]?");
-            type ??= activities.FirstOrDefault(t => Filters(t).Any(f => f.Actions.Contains(intent.Action) && (f.DataMimeType == null || f.DataMimeType == intent.Type)));
+            type ??= ActivityFor(intent.Action, intent.Type);
             var requester = from as Activity;
             if (type == null)
             {
@@ -428,8 +427,10 @@ boot                   broadcast BOOT_COMPLETED";
             if (d.owner == null || d.owner.finished) { Print($"{d.GetType().Name} not shown: its activity is finished"); return; }
             d.owner.dialogs.Remove(d);
             d.owner.dialogs.Add(d);
-            Print($"dialog {d.GetType().Name}" + (d.Title != null ? " " + Quote(d.Title) : ""));
+            Print(DialogLine(d));
         }
+
+        static string DialogLine(Dialog d) => $"dialog {d.GetType().Name}" + (d.Title != null ? " " + Quote(d.Title) : "");
 
         // ---- The main thread's queues.
 
@@ -478,7 +479,7 @@ boot                   broadcast BOOT_COMPLETED";
             ViewLines(a.content, lines);
             if (TopDialog is Dialog d)
             {
-                lines.Add($"dialog {d.GetType().Name}" + (d.Title != null ? " " + Quote(d.Title) : ""));
+                lines.Add(DialogLine(d));
                 lines.AddRange(d.Describe().Select(l => "  " + l));
                 ViewLines(d.view, lines);
                 if ((d as AlertDialog)?.ButtonsLine() is string buttons) lines.Add("  " + buttons);
@@ -615,7 +616,7 @@ boot                   broadcast BOOT_COMPLETED";
         {
             var message = lastTag?.message ?? throw new DeviceError("no tag has been written");
             string mime = message.GetRecords().FirstOrDefault()?.MimeType;
-            var type = mime == null ? null : activities.FirstOrDefault(t => Filters(t).Any(f => f.Actions.Contains(NfcAdapter.ActionNdefDiscovered) && f.DataMimeType == mime));
+            var type = mime == null ? null : ActivityFor(NfcAdapter.ActionNdefDiscovered, mime);
             Print("tag read: " + message);
             if (type == null) { Print("tag read: no activity handles " + (mime ?? "it")); return; }
             var intent = new Intent(NfcAdapter.ActionNdefDiscovered) { Type = mime, Component = type }
